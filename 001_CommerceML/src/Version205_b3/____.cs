@@ -1,0 +1,117 @@
+namespace CommerceML.Version205_b3
+{
+	/// <summary>
+	/// A price of a given price type, linked by ИдТипаЦены, with currency, unit and coefficient
+	/// kept as text.
+	/// </summary>
+	public class Цена
+	{
+	    string представлениеField;
+		string идТипаЦеныField;
+		decimal ценаЗаЕдиницуField;
+		string валютаField;
+		string единицаField;
+		string коэффициентField;
+		System.Collections.Generic.List<ЗначениеРеквизита> дополнительныеДанныеField;
+		decimal минКоличествоField;
+		bool минКоличествоFieldSpecified;
+		
+		public Цена()
+		{
+		this.дополнительныеДанныеField = new System.Collections.Generic.List<ЗначениеРеквизита>();
+		}
+		
+		public string Представление {
+			get {
+				return this.представлениеField;
+			}
+			set {
+				this.представлениеField = value;
+			}
+		}
+		
+		public string ИдТипаЦены {
+			get {
+				return this.идТипаЦеныField;
+			}
+			set {
+				this.идТипаЦеныField = value;
+			}
+		}
+		
+		/// <summary>
+		/// ЦенаЗаЕдиницу has no Specified flag, so it is always written, with 0 when unset.
+		/// </summary>
+		public decimal ЦенаЗаЕдиницу {
+			get {
+				return this.ценаЗаЕдиницуField;
+			}
+			set {
+				this.ценаЗаЕдиницуField = value;
+			}
+		}
+		
+		public string Валюта {
+			get {
+				return this.валютаField;
+			}
+			set {
+				this.валютаField = value;
+			}
+		}
+		
+		public string Единица {
+			get {
+				return this.единицаField;
+			}
+			set {
+				this.единицаField = value;
+			}
+		}
+		
+		public string Коэффициент {
+			get {
+				return this.коэффициентField;
+			}
+			set {
+				this.коэффициентField = value;
+			}
+		}
+
+		/// <summary>
+		/// Order=6 puts the extra data sixth among this type's ordered elements.
+		/// </summary>
+		[System.Xml.Serialization.XmlArrayAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=6)]
+		[System.Xml.Serialization.XmlArrayItemAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, IsNullable=false)]
+		public System.Collections.Generic.List<ЗначениеРеквизита> ДополнительныеДанные {
+			get {
+				return this.дополнительныеДанныеField;
+			}
+			set {
+				this.дополнительныеДанныеField = value;
+			}
+		}
+		
+		public decimal МинКоличество {
+			get {
+				return this.минКоличествоField;
+			}
+			set {
+				this.минКоличествоField = value;
+			}
+		}
+		
+		/// <summary>
+		/// МинКоличество is written only when this flag is true.
+		/// </summary>
+		[System.Xml.Serialization.XmlIgnore()]
+		public bool МинКоличествоSpecified {
+			get {
+				return this.минКоличествоFieldSpecified;
+			}
+			set {
+				this.минКоличествоFieldSpecified = value;
+			}
+		}
+	}
+}

@@ -1,0 +1,55 @@
+namespace ZalveVio
+{
+    using System;
+
+    using Microsoft.CSharp.RuntimeBinder;
+    using Binder = Microsoft.CSharp.RuntimeBinder.Binder;
+    using System.Collections.Generic;
+    using System.Linq.Expressions;
+    using System.Runtime.CompilerServices;
+
+    public partial class _1Cv82 : IDisposable, I1C
+    {
+        private dynamic instance { get; set; }
+        private dynamic db { get; set; }
+
+        /// <summary>
+        /// Returns supplier names keyed by the XML string form of each reference's unique
+        /// identifier, in name order as the query sorts them.
+        /// </summary>
+        public Dictionary<string, string> GetSuppliers()
+        {
+            string запрос = @"ВЫБРАТЬ
+                      Контрагенты.Ссылка
+                  ИЗ
+                      Справочник.Контрагенты КАК Контрагенты
+                  УПОРЯДОЧИТЬ ПО
+                      Контрагенты.Наименование";
+
+            dynamic Запрос = db.NewObject("Запрос", запрос);
+            dynamic Выборка = Запрос.Выполнить().Выбрать();
+
+            Dictionary<string, string> result = new Dictionary<string, string>();
+
+            while (Выборка.Следующий())
+            {
+                // Dictionary.Add throws on a repeated key, so two references yielding the same
+                // identifier string would abort the whole listing.
+                result.Add(db.XMLСтрока(Выборка.Ссылка.УникальныйИдентификатор()), Выборка.Ссылка.Наименование);
+            }
+
+            return result;
+        }
+
+        #region Dispose
+        /// <summary>
+        /// Releases the database object before the connection instance it was obtained from.
+        /// </summary>
+        public void Dispose()
+        {
+            System.Runtime.InteropServices.Marshal.ReleaseComObject(db);
+            System.Runtime.InteropServices.Marshal.ReleaseComObject(instance);
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,98 @@
+using System;
+using System.CodeDom;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using Microsoft.CSharp.RuntimeBinder;
+using System.Xml;
+using System.Data;
+
+namespace ZalveVio
+{
+    public partial class _1Cv82 : IDisposable, I1C
+    {
+        private string connectionString { get; set; }
+        private dynamic instance { get; set; }
+        private dynamic db { get; set; }
+        private string confVersion { get; set; }
+
+        public _1Cv82(string connectionString)
+        {
+            this.connectionString = connectionString;
+
+            Type connectionMngrType = Type.GetTypeFromProgID("V82.ComConnector");
+            this.instance = Activator.CreateInstance(connectionMngrType);
+
+            //Настраиваем пул
+            this.instance.PoolCapacity = 10;
+            this.instance.PoolTimeout = 60;
+            this.instance.MaxConnections = 2;
+
+            // The connection is opened in the constructor, so a failed Connect throws here and no
+            // instance is created.
+            this.db = this.instance.Connect(this.connectionString);
+            this.confVersion = this.db.Метаданные.Версия;
+        }
+
+        /// <summary>
+        /// Выгружает журнал регистрации из базы
+        /// </summary>
+        /// <param name="startJournalDate">Дата начала</param>
+        /// <param name="endJouranalDate">Дата окончания</param>
+        /// <returns>Полное имя файла</returns>
+        private string GetJournal(DateTime startJournalDate, DateTime endJouranalDate)
+        {
+            var outName = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "EvntLog");
+            // The "hh" format gives a 12-hour clock, so 01:00 and 13:00 on the same end date
+            // produce the same file name, and a later export overwrites the earlier file.
+            var outFileName = Path.Combine(outName, endJouranalDate.ToString("yyyyMMddhhmmss") + ".xml");
+
+            if (!Directory.Exists(outName))
+            {
+                Directory.CreateDirectory(outName);
+            }
+
+            // The filter keeps only posting events for the sales document type within the given
+            // date range.
+            dynamic filter = this.db.NewObject("Структура");
+            filter.Вставить("ДатаНачала", startJournalDate);
+            filter.Вставить("ДатаОкончания", endJouranalDate);
+
+            dynamic uuids = this.db.NewObject("Массив");
+            uuids.Добавить("_$Data$_.Post");
+
+            filter.Вставить("Событие", uuids);
+
+            dynamic metadataUuids = this.db.NewObject("Массив");
+            metadataUuids.Добавить(this.db.Метаданные.Документы.РеализацияТоваровУслуг);
+            filter.Вставить("Метаданные", metadataUuids);
+
+            this.db.ВыгрузитьЖурналРегистрации(outFileName, filter);
+
+            return outFileName;
+        }
+
+        /// <summary>
+        /// Извлекает данные из xml-док-та выгрузки журнала регистрации
+        /// </summary>
+        /// <param name="path">Полное имя файла c выгрузкой журнала регистрации</param>
+        /// <returns>Перечень ссылок (закодированных) в формате Base64 на регистрируемые документы</returns>
+        private IEnumerable<string> GetJournalItems(string path)
+        {
+            var doc = new XmlDocument();
+            doc.Load(path);
+
+            var nsmgr = new XmlNamespaceManager(doc.NameTable);
+            // The prefix is bound to whatever namespace the root element declares, so the XPath
+            // matches Data elements in that namespace rather than in no namespace.
+            nsmgr.AddNamespace("v8e", doc.DocumentElement.NamespaceURI);
+
+            // Returns a lazy sequence over the node list: the InnerText of each v8e:Data element
+            // is read only when the caller enumerates it. Yields nothing when the file has no such
+            // elements.
+            return doc.DocumentElement.SelectNodes("//v8e:Data", nsmgr).Cast<XmlNode>().Select(r => r.InnerText);
+        }
+    }
+
+}

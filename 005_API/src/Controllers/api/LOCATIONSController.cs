@@ -1,0 +1,12 @@
+using API.Models;
+using API.Models.Repository;
+using System.Web;
+using System.Web.Http;
+
+namespace API.Controllers.api
+{
+    public class LOCATIONSController : CommonController<WH_LOCATIONS>
+    {
+
+    }
+}

@@ -1,0 +1,12 @@
+using API.Models;
+using API.Models.Repository;
+using System.Net.Http;
+using System.Web;
+using System.Web.Http;
+
+namespace API.Controllers.api
+{
+    public class SEC_ROLE_PERMISSIONSController : CommonController<SEC_ROLE_PERMISSIONS>    {
+
+    }
+}

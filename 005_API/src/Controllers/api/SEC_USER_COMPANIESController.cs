@@ -1,0 +1,14 @@
+using API.Models;
+using API.Models.Repository;
+using System.Net.Http;
+using System.Transactions;
+using System.Web;
+using System.Web.Http;
+
+namespace API.Controllers.api
+{
+    public class SEC_USER_COMPANIESController : CommonController<SEC_USER_COMPANIES>
+    {
+                
+    }
+}
