@@ -16,7 +16,7 @@ namespace ZalveVio
         public _1Cv77(string connectionString)
         {
             this.connectionString = connectionString;
-            Type comObject = Type.GetTypeFromProgID("V77.ComConnector");
+            Type comObject = ComType.GetTypeFromProgID("V77.ComConnector");
             this.instance = Activator.CreateInstance(comObject);
             // Pool settings are applied before Connect, so they affect that connection.
             instance.PoolCapacity = 10;

@@ -36,7 +36,7 @@ namespace ZalveVio
             return refs;
         }
 
-        public IEnumerable<object> GetDocuments(int day)
+        public IEnumerable<object> GetDocumentsByDay(int day)
         {
             string query = @"ВЫБРАТЬ
                     РеализацияТоваровУслуг.Ссылка

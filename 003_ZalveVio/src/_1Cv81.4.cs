@@ -11,7 +11,7 @@ namespace ZalveVio
         /// <param name="startDate">Дата начала</param>
         /// <param name="endDate">Дата окончания</param>
         /// <returns>XML</returns>
-        public IEnumerable<object> GetDocument(DateTime startDate, DateTime endDate)
+        public IEnumerable<object> GetDocumentsByPeriod(DateTime startDate, DateTime endDate)
         {
             // Because this method is an iterator, the journal is only built when enumeration
             // starts, not when GetDocument is called.

@@ -24,7 +24,7 @@ namespace ZalveVio
 			this.connectionString = connectionString;
 			// Late-bound COM activation; fails here if the 8.1 connector is not registered on this
 			// machine.
-			Type typeFromProgID = Type.GetTypeFromProgID("V81.ComConnector");
+			Type typeFromProgID = ComType.GetTypeFromProgID("V81.ComConnector");
 			instance = Activator.CreateInstance(typeFromProgID);
 			instance.PoolCapacity = 10;
 			instance.PoolTimeout = 60;

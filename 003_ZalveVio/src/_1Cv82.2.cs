@@ -16,12 +16,12 @@ namespace ZalveVio
         // получить документы за день
         public IEnumerable<object> GetDocumentsByDay(int day)
         {
-            yield break;
+            return GetOrders(day);
         }
         // получить документы за период
         public IEnumerable<object> GetDocumentsByPeriod(DateTime startDate, DateTime endDate)
         {
-            yield break;
+            return GetDocs(startDate, endDate);
         }
     }
 }

@@ -10,9 +10,6 @@ namespace ZalveVio
 
     public partial class _1Cv82 : IDisposable, I1C
     {
-        private dynamic instance { get; set; }
-        private dynamic db { get; set; }
-
         /// <summary>
         /// Returns supplier names keyed by the XML string form of each reference's unique
         /// identifier, in name order as the query sorts them.

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Dynamic;
 using System.Xml.Serialization;
-using processObjects;
 using System;
 using System.IO;
 using g = System.Collections.Generic;

@@ -21,7 +21,7 @@ namespace ZalveVio
         {
             this.connectionString = connectionString;
 
-            Type connectionMngrType = Type.GetTypeFromProgID("V82.ComConnector");
+            Type connectionMngrType = ComType.GetTypeFromProgID("V82.ComConnector");
             this.instance = Activator.CreateInstance(connectionMngrType);
 
             //Настраиваем пул

@@ -1,5 +1,6 @@
 namespace CommerceML.Version205 {
     using System.Xml.Serialization;
+    using CommerceML.version205;
     
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "2.0.50727.3038")]

@@ -52,7 +52,7 @@ namespace CommerceML.version205 {
             }
         }
 
-        [XmlArray(Order = 3)]
+        [XmlArray]
         [XmlArrayItem("Контакт", IsNullable = false)]
         public List<КонтактнаяИнформацияКонтакт> Контакты {
             get {
@@ -67,6 +67,8 @@ namespace CommerceML.version205 {
         /// The element name written for Item comes from ItemElementName, not from the property
         /// name. Set both together, or the value is written under the wrong element.
         /// </summary>
+        [XmlElement("БИК", typeof(string))]
+        [XmlElement("SWIFT", typeof(string))]
         [XmlChoiceIdentifier("ItemElementName")]
         public string Item {
             get {

@@ -194,7 +194,7 @@ namespace API.Core
                 Ид = invoice.GUID_RECORD.ToString(),
                 Номер = invoice.DOC_NUMBER,
                 Дата = invoice.DOC_DATE.Date,
-                Время = invoice.DOC_DATE.ToString("HH:mm:ss"),
+                Время = invoice.DOC_DATE, ВремяSpecified = true,
                 Валюта = "руб",
                 Курс = "1",
                 Сумма = invoice.TOTAL_AMOUNT,

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Data.Entity;
 using System.Data.SqlClient;
-using CommonDatabaseClasses;
 using API.Models.Repository;
 
 namespace API.Models.Repository
@@ -114,7 +113,7 @@ namespace API.Models.Repository
                 ITEM_GUID.ToString(),
                 String.Join(", ", SecurityEntities.Select(r => String.Format("[{0}]", r.ALLOW_TO_GUID.ToString()))));
 
-            var Entities = Context.Database.SqlQuery<ITEMS_MAPPING>(SQL);
+            IEnumerable<ITEMS_MAPPING> Entities = Context.Database.SqlQuery<ITEMS_MAPPING>(SQL);
 
             Entities = Entities.Select(r =>
             {

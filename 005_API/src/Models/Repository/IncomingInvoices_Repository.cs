@@ -1,8 +1,6 @@
 using System;
 using System.Linq;
 using API.Models;
-using API.Models.Core;
-using API.Models.Entity;
 using System.Linq.Expressions;
 using API.Models.Repository;
 using System.Data.SqlClient;
@@ -22,7 +20,7 @@ namespace API.Models.Repository
         public override IQueryable<V_IncomingInvoices> Find(Expression<Func<V_IncomingInvoices, bool>> predicate)
         {
             // Включаем в выборку подчиненные таблицы
-            var query = this._entities
+            IQueryable<V_IncomingInvoices> query = this._entities
                 .V_IncomingInvoices
                 .Include("COMPANY")
                 .Include("CUSTOMER")
@@ -66,7 +64,7 @@ namespace API.Models.Repository
                 // The row is marked Modified as a whole, so every column is written, not only
                 // CUSTOMER_DOC_ID. This method saves right away, unlike the other repository
                 // methods.
-                _entities.Entry(q1).State = System.Data.EntityState.Modified;
+                _entities.Entry(q1).State = System.Data.Entity.EntityState.Modified;
                 _entities.SaveChanges();
             }
         }

@@ -97,13 +97,13 @@ namespace API.Models.Repository
 
             try
             {
-                if (_entities.Entry<WH_LOCATIONS>(entity).State == System.Data.EntityState.Modified)
+                if (_entities.Entry<WH_LOCATIONS>(entity).State == System.Data.Entity.EntityState.Modified)
                 {
                     _entities.Entry<WH_LOCATIONS>(entity).CurrentValues.SetValues(entity);
                 }
                 
                 // The entity is marked Modified in every case, so all columns are written.
-                _entities.Entry<WH_LOCATIONS>(entity).State = System.Data.EntityState.Modified;
+                _entities.Entry<WH_LOCATIONS>(entity).State = System.Data.Entity.EntityState.Modified;
             }
             catch
             {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Web;
 using API.Models;
-using API.Models.Entity;
 using System.Linq.Expressions;
 using System.Data.SqlClient;
 
@@ -33,7 +32,7 @@ namespace API.Models.Repository
         /// </summary>
         public override IQueryable<V_OutgoingInvoices> Find(Expression<Func<V_OutgoingInvoices, bool>> predicate)
         {
-            var query = _entities.V_OutgoingInvoices
+            IQueryable<V_OutgoingInvoices> query = _entities.V_OutgoingInvoices
                 .Include("COMPANY")
                 .Include("CUSTOMER")
                 .Include("LOCATION")
@@ -207,7 +206,7 @@ namespace API.Models.Repository
                             var tax = taxes_repo.Find(i => i.TAX_NAME == tax_line.TAX.TAX_NAME).SingleOrDefault();
                             if (tax == null)
                             {
-                                tax = (new API.Models.Entity.WH_TAXES() { GUID_RECORD = Guid.NewGuid(), TAX_NAME = tax_line.TAX.TAX_NAME });
+                                tax = (new WH_TAXES() { GUID_RECORD = Guid.NewGuid(), TAX_NAME = tax_line.TAX.TAX_NAME });
                                 tax.DATECREATE = DateTime.Now;
                                 tax.DATEUPDATE = DateTime.Now;
                                 if (this.session != null)
@@ -241,7 +240,7 @@ namespace API.Models.Repository
                         var tax = taxes_repo.Find(i => i.TAX_NAME == "НДС").SingleOrDefault();
                         if (tax == null)
                         {
-                            tax = (new API.Models.Entity.WH_TAXES() { GUID_RECORD = Guid.NewGuid(), TAX_NAME = "НДС" });
+                            tax = (new WH_TAXES() { GUID_RECORD = Guid.NewGuid(), TAX_NAME = "НДС" });
                             tax.DATECREATE = DateTime.Now;
                             tax.DATEUPDATE = DateTime.Now;
                             if (this.session != null)
@@ -256,7 +255,7 @@ namespace API.Models.Repository
                         // The default line takes the line's TAX_TOTAL as its amount and a fixed
                         // 0.18 rate; the amount is not computed from the rate. For example,
                         // TAX_TOTAL 18.00 gives AMOUNT 18.00 at RATE 0.18.
-                        var tax_line = new API.Models.Entity.WH_INVOICE_LINES_TAXES() { GUID_RECORD = Guid.NewGuid(), AMOUNT = line.TAX_TOTAL, INVOICE_LINE_GUID = line.GUID_RECORD, RATE = 0.18M, TAX_GUID = tax.GUID_RECORD, TAX = null};
+                        var tax_line = new WH_INVOICE_LINES_TAXES() { GUID_RECORD = Guid.NewGuid(), AMOUNT = line.TAX_TOTAL, INVOICE_LINE_GUID = line.GUID_RECORD, RATE = 0.18M, TAX_GUID = tax.GUID_RECORD, TAX = null};
                         tax_line.DATECREATE = DateTime.Now;
                         tax_line.DATEUPDATE = DateTime.Now;
                         if (this.session != null)

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using CommonDatabaseClasses;
 using System.Reflection;
 using API.Models.Repository;
 

@@ -1,4 +1,4 @@
-namespace CommerceML.Version205_b3 {
+namespace CommerceML.Version205 {
     using System.Xml.Serialization;
     using System.Collections.Generic;
     
@@ -141,6 +141,9 @@ namespace CommerceML.Version205_b3 {
         /// The element name for this bool is taken from ItemElementName, so both must be set
         /// together. After reading, ItemElementName tells which element held the value.
         /// </summary>
+        [System.Xml.Serialization.XmlElementAttribute("ДляТоваров", typeof(bool))]
+        [System.Xml.Serialization.XmlElementAttribute("ДляПредложений", typeof(bool))]
+        [System.Xml.Serialization.XmlElementAttribute("ДляДокументов", typeof(bool))]
         [System.Xml.Serialization.XmlChoiceIdentifierAttribute("ItemElementName")]
         public bool Item {
             get {

@@ -1,4 +1,4 @@
-namespace CommerceML.Version205_b3 {
+namespace CommerceML.Version205 {
     using System.Xml.Serialization;
     using System.Collections.Generic;
     
@@ -38,7 +38,7 @@ namespace CommerceML.Version205_b3 {
         
         private System.Collections.Generic.List<ЗначенияСвойства> значенияСвойствField;
         
-        private System.Collections.Generic.List<ТоварСтавкаНалога> ставкиНалоговField;
+        private ТоварСтавкаНалога[] ставкиНалоговField;
         
         private System.Collections.Generic.List<ТоварАкциз> акцизыField;
         
@@ -48,7 +48,7 @@ namespace CommerceML.Version205_b3 {
         
         private System.Collections.Generic.List<ХарактеристикиТовараХарактеристикаТовара> характеристикиТовараField;
         
-        private System.Collections.Generic.List<ЗначениеРеквизита> значенияРеквизитовField;
+        private ЗначениеРеквизита[] значенияРеквизитовField;
         
         private СтатусТип статусField;
 
@@ -61,12 +61,12 @@ namespace CommerceML.Version205_b3 {
         /// absent element cannot be told apart from an empty one.
         /// </summary>
         public Товар() {
-            this.значенияРеквизитовField = new System.Collections.Generic.List<ЗначениеРеквизита>();
+            this.значенияРеквизитовField = new ЗначениеРеквизита[0];
             this.характеристикиТовараField = new System.Collections.Generic.List<ХарактеристикиТовараХарактеристикаТовара>();
             this.аналогиField = new System.Collections.Generic.List<ТоварАналог>();
             this.комплектующиеField = new System.Collections.Generic.List<ТоварКомплектующее>();
             this.акцизыField = new System.Collections.Generic.List<ТоварАкциз>();
-            this.ставкиНалоговField = new System.Collections.Generic.List<ТоварСтавкаНалога>();
+            this.ставкиНалоговField = new ТоварСтавкаНалога[0];
             this.значенияСвойствField = new System.Collections.Generic.List<ЗначенияСвойства>();
             this.изготовительField = new Контрагент();
             this.владелецТорговойМаркиField = new Контрагент();
@@ -135,7 +135,7 @@ namespace CommerceML.Version205_b3 {
         /// among the ordered members.
         /// </summary>
         [System.Xml.Serialization.XmlArrayItemAttribute("Ид", Form=System.Xml.Schema.XmlSchemaForm.Unqualified, IsNullable=false)]
-        [System.Xml.Serialization.XmlArrayAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=6)]
+        [System.Xml.Serialization.XmlArrayAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
         public System.Collections.Generic.List<string> Группы {
             get {
                 return this.группыField;
@@ -208,7 +208,7 @@ namespace CommerceML.Version205_b3 {
         /// written.
         /// </summary>
         [System.Xml.Serialization.XmlArrayItemAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, IsNullable=false)]
-        [System.Xml.Serialization.XmlArrayAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=13)]
+        [System.Xml.Serialization.XmlArrayAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
         public System.Collections.Generic.List<ЗначенияСвойства> ЗначенияСвойств {
             get {
                 return this.значенияСвойствField;
@@ -222,8 +222,8 @@ namespace CommerceML.Version205_b3 {
         /// Each rate becomes a СтавкаНалога element inside СтавкиНалогов.
         /// </summary>
         [System.Xml.Serialization.XmlArrayItemAttribute("СтавкаНалога", Form=System.Xml.Schema.XmlSchemaForm.Unqualified, IsNullable=false)]
-        [System.Xml.Serialization.XmlArrayAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=14)]
-        public System.Collections.Generic.List<ТоварСтавкаНалога> СтавкиНалогов {
+        [System.Xml.Serialization.XmlArrayAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public ТоварСтавкаНалога[] СтавкиНалогов {
             get {
                 return this.ставкиНалоговField;
             }
@@ -233,7 +233,7 @@ namespace CommerceML.Version205_b3 {
         }
         
         [System.Xml.Serialization.XmlArrayItemAttribute("Акциз", Form=System.Xml.Schema.XmlSchemaForm.Unqualified, IsNullable=false)]
-        [System.Xml.Serialization.XmlArrayAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=15)]
+        [System.Xml.Serialization.XmlArrayAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
         public System.Collections.Generic.List<ТоварАкциз> Акцизы {
             get {
                 return this.акцизыField;
@@ -248,7 +248,7 @@ namespace CommerceML.Version205_b3 {
         /// further. Writing stops at the parts' own lists, which start empty.
         /// </summary>
         [System.Xml.Serialization.XmlArrayItemAttribute("Комплектующее", Form=System.Xml.Schema.XmlSchemaForm.Unqualified, IsNullable=false)]
-        [System.Xml.Serialization.XmlArrayAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=16)]
+        [System.Xml.Serialization.XmlArrayAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
         public System.Collections.Generic.List<ТоварКомплектующее> Комплектующие {
             get {
                 return this.комплектующиеField;
@@ -262,7 +262,7 @@ namespace CommerceML.Version205_b3 {
         /// Analogues are also full Товар objects, written as Аналог elements.
         /// </summary>
         [System.Xml.Serialization.XmlArrayItemAttribute("Аналог", Form=System.Xml.Schema.XmlSchemaForm.Unqualified, IsNullable=false)]
-        [System.Xml.Serialization.XmlArrayAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=17)]
+        [System.Xml.Serialization.XmlArrayAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
         public System.Collections.Generic.List<ТоварАналог> Аналоги {
             get {
                 return this.аналогиField;
@@ -273,7 +273,7 @@ namespace CommerceML.Version205_b3 {
         }
         
         [System.Xml.Serialization.XmlArrayItemAttribute("ХарактеристикаТовара", Form=System.Xml.Schema.XmlSchemaForm.Unqualified, IsNullable=false)]
-        [System.Xml.Serialization.XmlArrayAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=18)]
+        [System.Xml.Serialization.XmlArrayAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
         public System.Collections.Generic.List<ХарактеристикиТовараХарактеристикаТовара> ХарактеристикиТовара {
             get {
                 return this.характеристикиТовараField;
@@ -284,8 +284,8 @@ namespace CommerceML.Version205_b3 {
         }
         
         [System.Xml.Serialization.XmlArrayItemAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, IsNullable=false)]
-        [System.Xml.Serialization.XmlArrayAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=19)]
-        public System.Collections.Generic.List<ЗначениеРеквизита> ЗначенияРеквизитов {
+        [System.Xml.Serialization.XmlArrayAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public ЗначениеРеквизита[] ЗначенияРеквизитов {
             get {
                 return this.значенияРеквизитовField;
             }
@@ -327,7 +327,7 @@ namespace CommerceML.Version205_b3 {
     /// </summary>
     public class ТоварБазоваяЕдиница {
         
-        private System.Collections.Generic.List<ТоварБазоваяЕдиницаПересчет> пересчетField;
+        private ТоварБазоваяЕдиницаПересчет[] пересчетField;
         
         private System.Collections.Generic.List<string> textField;
         
@@ -339,10 +339,10 @@ namespace CommerceML.Version205_b3 {
         
         public ТоварБазоваяЕдиница() {
             this.textField = new System.Collections.Generic.List<string>();
-            this.пересчетField = new System.Collections.Generic.List<ТоварБазоваяЕдиницаПересчет>();
+            this.пересчетField = new ТоварБазоваяЕдиницаПересчет[0];
         }
         
-        public System.Collections.Generic.List<ТоварБазоваяЕдиницаПересчет> Пересчет {
+        public ТоварБазоваяЕдиницаПересчет[] Пересчет {
             get {
                 return this.пересчетField;
             }
@@ -402,10 +402,10 @@ namespace CommerceML.Version205_b3 {
         
         private string коэффициентField;
         
-        private System.Collections.Generic.List<ЗначениеРеквизита> дополнительныеДанныеField;
+        private ЗначениеРеквизита[] дополнительныеДанныеField;
         
         public ТоварБазоваяЕдиницаПересчет() {
-            this.дополнительныеДанныеField = new System.Collections.Generic.List<ЗначениеРеквизита>();
+            this.дополнительныеДанныеField = new ЗначениеРеквизита[0];
         }
         
         public string Единица {
@@ -431,8 +431,8 @@ namespace CommerceML.Version205_b3 {
         }
         
         [System.Xml.Serialization.XmlArrayItemAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, IsNullable=false)]
-        [System.Xml.Serialization.XmlArrayAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=2)]
-        public System.Collections.Generic.List<ЗначениеРеквизита> ДополнительныеДанные {
+        [System.Xml.Serialization.XmlArrayAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public ЗначениеРеквизита[] ДополнительныеДанные {
             get {
                 return this.дополнительныеДанныеField;
             }

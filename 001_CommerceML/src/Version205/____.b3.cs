@@ -1,4 +1,4 @@
-namespace CommerceML.Version205_b3
+namespace CommerceML.Version205
 {
 	/// <summary>
 	/// A price of a given price type, linked by ИдТипаЦены, with currency, unit and coefficient
@@ -81,7 +81,7 @@ namespace CommerceML.Version205_b3
 		/// <summary>
 		/// Order=6 puts the extra data sixth among this type's ordered elements.
 		/// </summary>
-		[System.Xml.Serialization.XmlArrayAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=6)]
+		[System.Xml.Serialization.XmlArrayAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
 		[System.Xml.Serialization.XmlArrayItemAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, IsNullable=false)]
 		public System.Collections.Generic.List<ЗначениеРеквизита> ДополнительныеДанные {
 			get {

@@ -1,4 +1,4 @@
-namespace CommerceML.Version205_b3
+namespace CommerceML.Version205
 {
 	/// <summary>
 	/// The values of one property, matched by Ид; it can hold several values.

@@ -1,4 +1,4 @@
-namespace CommerceML.Version205_b3 {
+namespace CommerceML.Version205 {
     using System.Xml.Serialization;
     using System.Collections.Generic;
     
@@ -55,7 +55,7 @@ namespace CommerceML.Version205_b3 {
         /// Property definitions attached to this group.
         /// </summary>
         [System.Xml.Serialization.XmlArrayItemAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, IsNullable=false)]
-        [System.Xml.Serialization.XmlArrayAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=3)]
+        [System.Xml.Serialization.XmlArrayAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
         public System.Collections.Generic.List<Свойство> Свойства {
             get {
                 return this.свойстваField;
@@ -69,7 +69,7 @@ namespace CommerceML.Version205_b3 {
         /// Child groups. Their depth is limited only by the input.
         /// </summary>
         [System.Xml.Serialization.XmlArrayItemAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, IsNullable=false)]
-        [System.Xml.Serialization.XmlArrayAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=4)]
+        [System.Xml.Serialization.XmlArrayAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
         public System.Collections.Generic.List<Группа> Группы {
             get {
                 return this.группыField;

@@ -1,4 +1,4 @@
-namespace CommerceML.Version205_b3
+namespace CommerceML.Version205
 {
 	/// <summary>
 	/// One contact entry: the kind comes from Тип, the text from Значение.

@@ -1,10 +1,10 @@
-namespace CommerceML.Version205_b3
+namespace CommerceML.Version205
 {
 	/// <summary>
-	/// Extra cost: an amount and/or a percent, plus a flag saying whether it is already counted in
-	/// the sum.
+	/// Discount, with the same shape as an extra cost: an amount, a percent as text, and a
+	/// counted-in-sum flag.
 	/// </summary>
-	public class ДопРасход
+	public class Скидка
 	{
 	    string наименованиеField;
 		decimal суммаField;
@@ -12,7 +12,7 @@ namespace CommerceML.Version205_b3
 		bool учтеноВСуммеField;
 		bool учтеноВСуммеFieldSpecified;
 		string комментарийField;
-		
+
 		public string Наименование {
 			get {
 				return this.наименованиеField;
@@ -31,9 +31,6 @@ namespace CommerceML.Version205_b3
 			}
 		}
 		
-		/// <summary>
-		/// The percent is stored as text, so it is not parsed or checked here.
-		/// </summary>
 		public string Процент {
 			get {
 				return this.процентField;
@@ -53,8 +50,7 @@ namespace CommerceML.Version205_b3
 		}
 		
 		/// <summary>
-		/// УчтеноВСумме is written only when this flag is true; otherwise a missing value and false
-		/// would look the same.
+		/// УчтеноВСумме is written only when this flag is true.
 		/// </summary>
 		[System.Xml.Serialization.XmlIgnore()]
 		public bool УчтеноВСуммеSpecified {

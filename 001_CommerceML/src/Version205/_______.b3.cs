@@ -1,4 +1,4 @@
-namespace CommerceML.Version205_b3 {
+namespace CommerceML.Version205 {
     using System.Xml.Serialization;
     using System.Collections.Generic;
     

@@ -1,4 +1,4 @@
-namespace CommerceML.Version205_b3
+namespace CommerceML.Version205
 {
 	/// <summary>
 	/// Warehouse with an address and contacts.
@@ -59,7 +59,7 @@ namespace CommerceML.Version205_b3
 		/// <summary>
 		/// Each contact is written as a "Контакт" element inside the Контакты wrapper.
 		/// </summary>
-		[System.Xml.Serialization.XmlArrayAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=4)]
+		[System.Xml.Serialization.XmlArrayAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
 		[System.Xml.Serialization.XmlArrayItemAttribute("Контакт", Form=System.Xml.Schema.XmlSchemaForm.Unqualified, IsNullable=false)]
 		public System.Collections.Generic.List<КонтактнаяИнформацияКонтакт> Контакты {
 			get {

@@ -1,4 +1,4 @@
-namespace CommerceML.Version205_b3
+namespace CommerceML.Version205
 {
 	/// <summary>
 	/// A named requisite that can hold several values.
@@ -6,11 +6,11 @@ namespace CommerceML.Version205_b3
 	public class ЗначениеРеквизита
 	{
 	    string наименованиеField;
-		System.Collections.Generic.List<string> значениеField;
+		string[] значениеField;
 		
 		public ЗначениеРеквизита()
 		{
-		this.значениеField = new System.Collections.Generic.List<string>();
+		this.значениеField = new string[0];
 		}
 		
 		public string Наименование {
@@ -25,7 +25,8 @@ namespace CommerceML.Version205_b3
 		/// <summary>
 		/// Each value is written as a repeated Значение element; an empty list writes none.
 		/// </summary>
-		public System.Collections.Generic.List<string> Значение {
+		[System.Xml.Serialization.XmlElementAttribute("Значение")]
+		public string[] Значение {
 			get {
 				return this.значениеField;
 			}

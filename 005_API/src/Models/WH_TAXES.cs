@@ -1,0 +1,7 @@
+namespace API.Models
+{
+    public class WH_TAXES : CommonDbClass
+    {
+        public string TAX_NAME { set; get; }
+    }
+}
