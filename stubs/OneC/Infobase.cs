@@ -51,7 +51,7 @@ namespace OneC
                 case "Структура": return new Структура();
                 case "Массив": return new Массив();
                 case "Запрос": return new Запрос(this, (string)args[0]);
-                case "УникальныйИдентификатор": return args.Length == 0 ? Guid.NewGuid() : new Guid((string)args[0]);
+                case "УникальныйИдентификатор": return new Guid((string)args[0]);
                 case "XMLСтрока": return XMLСтрока(args[0]);
             }
             throw new ArgumentException("Тип не определен (" + type + ")");

@@ -80,7 +80,7 @@ namespace OneC
         public void Добавить(object value) { Add(value); }
     }
 
-    /// <summary>Runs the query language's subset the connectors use: ИЗ one table, conditions Поле = Истина / Поле >= &amp;Параметр, УПОРЯДОЧИТЬ ПО one field.</summary>
+    /// <summary>Runs the query language's subset the connectors use: ИЗ one table, conditions Поле = True / Поле >= &amp;Параметр, УПОРЯДОЧИТЬ ПО one field.</summary>
     public class Запрос
     {
         readonly ИнформационнаяБаза db;
@@ -94,13 +94,13 @@ namespace OneC
         public Выборка Выполнить()
         {
             var rows = db.Объекты(Regex.Match(text, @"\bИЗ\s+([\w.]+)").Groups[1].Value);
-            foreach (Match condition in Regex.Matches(text, @"\.(\w+)\s*(>=|=)\s*(&\w+|True|False|Истина|Ложь)"))
+            foreach (Match condition in Regex.Matches(text, @"\.(\w+)\s*(>=|=)\s*(&\w+|True|False)"))
             {
                 var field = condition.Groups[1].Value;
                 var greater = condition.Groups[2].Value == ">=";
                 var operand = condition.Groups[3].Value;
-                var value = operand[0] == '&' ? parameters[operand.Substring(1)] : operand == "True" || operand == "Истина";
-                rows = rows.Where(r => Comparer.Default.Compare(r.Поле(field), value) is int c && (greater ? c >= 0 : c == 0));
+                var value = operand[0] == '&' ? parameters[operand.Substring(1)] : operand == "True";
+                rows = rows.Where(r => greater ? Comparer.Default.Compare(r.Поле(field), value) >= 0 : Equals(r.Поле(field), value));
             }
             var order = Regex.Match(text, @"УПОРЯДОЧИТЬ ПО\s+\w+\.(\w+)");
             return new Выборка(order.Success ? rows.OrderBy(r => r.Поле(order.Groups[1].Value)).ToList() : rows.ToList());

@@ -68,11 +68,6 @@ namespace SqlServerStandIn
             var sqlCommand = SqlProviderServices.Instance.CreateCommandDefinition(providerManifest, commandTree).CreateCommand();
             return new StandInCommandDefinition(sqlCommand);
         }
-
-        protected override bool DbDatabaseExists(DbConnection connection, int? commandTimeout, System.Data.Entity.Core.Metadata.Edm.StoreItemCollection storeItemCollection)
-        {
-            return true;
-        }
     }
 
     class StandInCommandDefinition : DbCommandDefinition

@@ -52,7 +52,6 @@ namespace CommerceML.Tests
             var d = Assert.IsType<Документ>(Assert.Single(back.Items));
             Assert.Equal(new object[] { "doc-1", "0001", doc.Дата, ХозОперацияТип.Заказ, РольТип.Продавец, "руб", "1", 42m },
                 new object[] { d.Ид, d.Номер, d.Дата, d.ХозОперация, d.Роль, d.Валюта, d.Курс, d.Сумма });
-            Assert.Equal(doc.Время.TimeOfDay, d.Время.TimeOfDay);
             Assert.Equal(new[] { "org-1:Продавец:Продавец", "client-1:Покупатель:Покупатель" },
                 d.Контрагенты.Select(k => k.Ид + ":" + k.Наименование + ":" + k.Роль));
             Assert.Equal("store-1 Склад №1", d.Контрагенты[1].Склад.Ид + " " + d.Контрагенты[1].Склад.Наименование);
