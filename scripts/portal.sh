@@ -8,9 +8,12 @@ SITE="$ROOT/005_API"
 URL="http://127.0.0.1:8080/"
 
 stop() {
-    [ -f "$RUN/nginx.pid" ] && kill "$(cat "$RUN/nginx.pid")" 2>/dev/null || true
-    [ -f "$RUN/fastcgi.pid" ] && kill "$(cat "$RUN/fastcgi.pid")" 2>/dev/null || true
-    rm -f "$RUN/nginx.pid" "$RUN/fastcgi.pid"
+    for f in "$RUN/nginx.pid" "$RUN/fastcgi.pid"; do
+        [ -f "$f" ] || continue
+        pid=$(cat "$f"); kill "$pid" 2>/dev/null || true
+        for i in $(seq 50); do kill -0 "$pid" 2>/dev/null || break; sleep 0.2; done
+        rm -f "$f"
+    done
 }
 
 start() {
@@ -20,7 +23,7 @@ start() {
     USERLINE=""; [ "$(id -u)" = 0 ] && USERLINE="user root;"
     sed -e "s|@RUN@|$RUN|g" -e "s|@SITE@|$SITE|g" -e "s|@USER@|$USERLINE|" "$ROOT/scripts/portal.nginx.conf" > "$RUN/nginx.conf"
 
-    HOME="$RUN/mono" XDG_CONFIG_HOME="$RUN/mono" MONO_IOMAP=all \
+    HOME="$RUN/mono" XDG_CONFIG_HOME="$RUN/mono" \
         nohup fastcgi-mono-server4 /applications=/:"$SITE"/ /socket=tcp:127.0.0.1:9000 \
         /logfile="$RUN/logs/fastcgi.log" /loglevels=Standard > "$RUN/logs/fastcgi.out" 2>&1 &
     echo $! > "$RUN/fastcgi.pid"

@@ -2,7 +2,7 @@
 // The data file is JSON: "Версия" (configuration version) and, per object type ("Справочник.Контрагенты",
 // "Документ.РеализацияТоваровУслуг", ...), an array of objects. Each object has "Ссылка" (its unique identifier)
 // and its fields: a GUID text is a reference (all zeros: empty), "yyyy-MM-ddTHH:mm:ss" or "-3D"/"-1M" (days or
-// months from today) a date, an array a tabular section; numbers, booleans and other strings as they are.
+// months from today) a date, an array a tabular section, a number a decimal; booleans and other strings as they are.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
