@@ -139,7 +139,7 @@ namespace ZalveVio
                 e.КоличествоSpecified = true;
                 e.Сумма = Convert.ToDecimal(r.Сумма);
                 e.СуммаSpecified = true;
-                e.Единица = Convert.ToString(r.ЕдиницаИзмерения.Коэффициент);
+                e.Единица = Convert.ToString(r.ЕдиницаИзмерения.Наименование);
                 e.Коэффициент = Convert.ToString(r.Коэффициент);
                 #region Налоги
                 var taxRow = new ДокументТоварНалог();

@@ -46,33 +46,15 @@ static class Portal
     public static string Mail(Action send, string to, string pattern)
     {
         Directory.CreateDirectory(MailDir);
-        var seen = new HashSet<string>(Directory.GetFiles(MailDir));
+        var seen = new HashSet<string>(Directory.GetFiles(MailDir, "*.eml"));
         send();
         for (int i = 0; i < 100; i++, Thread.Sleep(100))
-            foreach (var text in Directory.GetFiles(MailDir).Where(f => !seen.Contains(f)).OrderBy(f => f).Select(f => Decode(File.ReadAllText(f))))
+            foreach (var text in Directory.GetFiles(MailDir, "*.eml").Where(f => !seen.Contains(f)).OrderBy(f => f).Select(File.ReadAllText))
             {
                 var match = Regex.Match(text, pattern);
                 if (text.Contains(to) && match.Success) return match.Groups[1].Value;
             }
         throw new Exception("No mail to " + to + " matching " + pattern);
-    }
-
-    static string Decode(string raw)
-    {
-        var parts = Regex.Split(raw, @"\r?\n\r?\n");
-        string head = parts[0], body = string.Join("\n\n", parts.Skip(1));
-        if (Regex.IsMatch(head, @"Content-Transfer-Encoding:\s*base64", RegexOptions.IgnoreCase))
-            body = Encoding.UTF8.GetString(Convert.FromBase64String(Regex.Replace(body, @"\s", "")));
-        else if (Regex.IsMatch(head, @"Content-Transfer-Encoding:\s*quoted-printable", RegexOptions.IgnoreCase))
-        {
-            var bytes = new List<byte>();
-            body = Regex.Replace(body, @"=\r?\n", "");
-            for (int i = 0; i < body.Length; i++)
-                if (body[i] == '=' && i + 2 < body.Length && Uri.IsHexDigit(body[i + 1]) && Uri.IsHexDigit(body[i + 2])) { bytes.Add(Convert.ToByte(body.Substring(i + 1, 2), 16)); i += 2; }
-                else bytes.AddRange(Encoding.UTF8.GetBytes(body[i].ToString()));
-            body = Encoding.UTF8.GetString(bytes.ToArray());
-        }
-        return head + "\n\n" + body;
     }
 
     /// <summary>A call to an api/ controller with the context's api_key; returns the body, throws it unless the status is a success.</summary>

@@ -25,6 +25,13 @@ namespace API.Controllers.api
 
             return items;
         }
+
+        public virtual T Get(Guid id)
+        {
+            R repository = new R();
+            repository.SetSession(currentSession);
+            return repository.Find(r => r.GUID_RECORD == id).FirstOrDefault();
+        }
         [HttpPost]
         public virtual void Post(T value)
         {
@@ -45,7 +52,14 @@ namespace API.Controllers.api
             repository.Save();
         }
 
-
+        [HttpDelete]
+        public virtual void Delete(Guid id)
+        {
+            R repository = new R();
+            repository.SetSession(currentSession);
+            repository.Delete(repository.Find(r => r.GUID_RECORD == id).FirstOrDefault());
+            repository.Save();
+        }
     }
 
     public class CommonController<T> : BasicController
