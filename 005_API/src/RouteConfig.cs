@@ -19,16 +19,16 @@ namespace API
             config.Formatters.Add(new CommerceMLFormatter());
             config.Formatters.Add(new MultiFormDataMediaTypeFormatter());
             routes.MapHttpRoute(
-             name: "DefaultApi",
-             routeTemplate: "api/{controller}/{id}",
-             defaults: new { id = RouteParameter.Optional }
-             );
-            routes.MapHttpRoute(
                 name: "DefaultApiExt",
                 routeTemplate: "api/{controller}/{action}/{id}",
                 defaults: new { id = RouteParameter.Optional },
                 constraints: new { action = new NotConstraint() }
                 );
+            routes.MapHttpRoute(
+             name: "DefaultApi",
+             routeTemplate: "api/{controller}/{id}",
+             defaults: new { id = RouteParameter.Optional }
+             );
 
 
             // Route to the default view throughout the application
@@ -49,7 +49,7 @@ namespace API
             var actionName = values["action"];
             var method = httpContext.Request.RequestType;
 
-            var c = Assembly.GetExecutingAssembly().GetTypes().Where(r => typeof(ApiController).IsAssignableFrom(r)).Where(r => r.FullName.IndexOf(controllerName) > 0);
+            var c = Assembly.GetExecutingAssembly().GetTypes().Where(r => typeof(ApiController).IsAssignableFrom(r)).Where(r => r.Name.Equals(controllerName, StringComparison.InvariantCultureIgnoreCase));
 
             if (c.Any())
             {

@@ -44,7 +44,6 @@ public class CatalogueTests
         Assert.Equal("Renamed " + key, item.ITEM_NAME);
         Assert.Equal(company, item.COMPANY_GUID);
         item.ITEM_NAME = "Updated " + key;
-        item.COMPANY = null;
         ctx.UpdateItem(item);
         Assert.Equal(item.ITEM_NAME, ctx.GetItemDetails(item.GUID_RECORD).ITEM_NAME);
         Assert.Equal(item.GUID_RECORD, Portal.Get<List<WH_ITEMS>>(ctx, "AllowItems/?$filter=EXT_KEY eq '" + key + "'").Single().GUID_RECORD);

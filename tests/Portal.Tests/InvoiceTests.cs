@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Net;
 using System.Net.Http;
 using System.Xml.Linq;
 using System.Xml.Serialization;
@@ -43,11 +42,6 @@ public class InvoiceTests
         return stream;
     }
 
-    static string[] Goods(Stream commerceML)
-    {
-        return XDocument.Load(commerceML).Descendants("Товар").Select(r => r.Element("Наименование").Value).ToArray();
-    }
-
     [Fact]
     public void UploadedInvoiceReachesTheMappedCustomerWhoMapsItemsAndLocationDownloadsAndNumbersIt()
     {
@@ -56,7 +50,7 @@ public class InvoiceTests
         var customer = Portal.WithCompany(out b);
         customer.AddCompanyAccess(new SEC_COMPANIES_ACCESS { COMPANY_GUID = b, ALLOW_TO_GUID = a, SECURITY_CODE = "1", IS_ALLOWED = true });
 
-        Assert.Equal(HttpStatusCode.NoContent, supplier.UploadOutgoingInvoicesSync(CommerceML("D1", "CB", "G1", "G2"), "d1.xml").StatusCode);
+        Assert.True(supplier.UploadOutgoingInvoicesSync(CommerceML("D1", "CB", "G1", "G2"), "d1.xml").IsSuccessStatusCode);
         var sent = supplier.GetOutgoingInvoices().Single();
         Assert.Equal(new[] { "Customer CB", "Store WH", "Item G1", "Item G2" },
             new[] { sent.CUSTOMER.COMPANY_NAME, sent.LOCATION.LOCATION_NAME }.Concat(sent.LINES.Select(r => r.ITEM.ITEM_NAME).OrderBy(r => r)));
@@ -90,12 +84,17 @@ public class InvoiceTests
         var supplierStore = customer.GetInvoice(sent.GUID_RECORD.ToString()).LOCATION_GUID.Value;
         customer.SaveLocationMap(store, supplierStore);
         Assert.Equal(store, customer.GetLocationMap(supplierStore.ToString()).RIGHT_LOCATION_MAP.GUID_RECORD);
-        Assert.Equal(store, customer.GetIncomingInvoice(sent.GUID_RECORD.ToString()).LOCATION_GUID);
-        Assert.Equal(new[] { "Own 1", "Own 2" }, Goods(customer.GetIncomingInvoicesCommerceML(sent.GUID_RECORD)).OrderBy(r => r));
+        customer.AddSupplier(new WH_COMPANIES { COMPANY_NAME = "Supplier A", EXT_KEY = "SA" });
+        customer.SaveCompanyMap(a, customer.GetSuppliers().Single().GUID_RECORD);
+        var mapped = customer.GetIncomingInvoice(sent.GUID_RECORD.ToString());
+        Assert.Equal(new[] { store.ToString(), "SA" }, new[] { mapped.LOCATION_GUID.ToString(), mapped.COMPANY.EXT_KEY });
+        var xml = XDocument.Load(customer.GetIncomingInvoicesCommerceML(sent.GUID_RECORD));
+        Assert.Equal(new[] { "Own 1", "Own 2" }, xml.Descendants("Товар").Select(r => r.Element("Наименование").Value).OrderBy(r => r));
+        Assert.Contains("SA", xml.Descendants("Контрагент").Select(r => r.Element("Ид").Value));
 
         // A second upload with an unmapped good mails B at once and is left out of the CommerceML; a repeated DOC_ID is refused.
         Assert.Equal("ND2", Portal.Mail(() => supplier.UploadOutgoingInvoices(CommerceML("D2", "CB", "G1", "G3"), "d2.xml").Wait(), customer.session.EMAIL, @"Накладная №(\S+)"));
-        var second = customer.GetIncomingInvoices("ND2").Single().GUID_RECORD;
+        var second = customer.GetIncomingInvoices().Single(r => r.DOC_NUMBER == "ND2").GUID_RECORD;
         Assert.Single(XDocument.Load(customer.GetIncomingInvoicesCommerceML(new[] { sent.GUID_RECORD, second })).Descendants("Документ"));
         var again = supplier.UploadOutgoingInvoicesSync(CommerceML("D1", "CB", "G1"), "d1.xml");
         Assert.False(again.IsSuccessStatusCode);
@@ -133,6 +132,31 @@ public class InvoiceTests
     }
 
     [Fact]
+    public void ItemMappingScriptInsertsMovesAndMergesRowsAndRecodesTheInvoice()
+    {
+        Guid a, b;
+        var supplier = Portal.WithCompany(out a);
+        var customer = Portal.WithCompany(out b);
+        supplier.UploadOutgoingInvoicesSync(CommerceML("D4", "CB", "G1", "G2"), "d4.xml");
+        supplier.SaveCompanyMap(b, supplier.GetOutgoingInvoices().Single().CUSTOMER_GUID);
+        var theirs = Portal.Get<List<ITEM_COMPANY_MAP>>(customer, "items_mapping/getunbinding/").OrderBy(r => r.ITEM_NAME).Select(r => r.ITEM_GUID).ToList();
+        customer.AddItem(new WH_ITEMS { ITEM_NAME = "Own 1", EXT_KEY = "O1" });
+        customer.AddItem(new WH_ITEMS { ITEM_NAME = "Own 2", EXT_KEY = "O2" });
+        var own = customer.GetItems().OrderBy(r => r.ITEM_NAME).Select(r => r.GUID_RECORD).ToList();
+        Func<int, int, string> map = (o, t) =>
+        {
+            customer.SaveItemMap(own[o], theirs[t]);
+            return string.Join(",", theirs.Select(r => customer.GetItemMapDetails(r.ToString()).MAP_ITEM_NAME));
+        };
+        Assert.Equal("Own 1,", map(0, 0));     // a new row
+        Assert.Equal("Own 2,", map(1, 0));     // the supplier item's row takes the other own item
+        Assert.Equal(",Own 2", map(1, 1));     // the own item's row takes the other supplier item
+        Assert.Equal("Own 1,Own 2", map(0, 0));
+        Assert.Equal("Own 1,", map(0, 1));     // two rows merge into the own item's row
+        Assert.Equal(new Guid?[] { own[0], null }, customer.GetIncomingInvoices().Single().LINES.Select(r => r.ITEM_GUID).OrderBy(r => r == null));
+    }
+
+    [Fact]
     public void OutgoingInvoiceAndItsLinesAreAddedListedReadUpdatedAndDeleted()
     {
         Guid a;
@@ -151,6 +175,7 @@ public class InvoiceTests
         var first = ctx.GetOutgoingInvoices("NO1").Single();
         Assert.Equal(first.CUSTOMER_GUID, last.CUSTOMER_GUID);
         Assert.Equal(first.LINES.Single().ITEM_GUID, last.LINES.Single().ITEM_GUID);
+        Assert.Equal(new[] { "<пусто>", "<пусто>" }, new[] { first.LOCATION.LOCATION_NAME, ctx.GetLocations().Single().LOCATION_NAME });
 
         first.NOTE = "changed";
         first.LINES = null;

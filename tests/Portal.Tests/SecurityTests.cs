@@ -78,6 +78,7 @@ public class CompanyTests
         var access = owner.GetCompanyAccess().Single();
         Assert.Equal(other, access.ALLOW_TO_GUID);
         Assert.False(access.IS_ALLOWED);
+        Assert.Empty(partner.GetCompanies());
         Portal.Mail(() => owner.AccessToCompanyConfirm(access.GUID_RECORD.ToString()), owner.session.EMAIL, "(Доступ к справочникам компании '.+' предоставлен)");
         Assert.True(owner.GetCompanyAccessDetails(access.GUID_RECORD).IS_ALLOWED);
         Assert.Equal(granting, partner.GetCompanies().Single().GUID_RECORD);
@@ -94,7 +95,6 @@ public class CompanyTests
         var row = ctx.GetCompanyAccess().Single();
         Assert.Equal(other, row.ALLOW_COMPANY.GUID_RECORD);
         row.IS_ALLOWED = true;
-        row.COMPANY = row.ALLOW_COMPANY = null;
         ctx.UpdateCompanyAccess(row);
         Assert.True(ctx.GetCompanyAccessDetails(row.GUID_RECORD).IS_ALLOWED);
         ctx.DeleteCompanyAccess(row.GUID_RECORD.ToString());

@@ -193,7 +193,7 @@ namespace API.Models.Repository
             IncomingInvoices_Repository reqRepo = new IncomingInvoices_Repository();
 
             // Invoices of either company are recoded after the mapping is written.
-            var invoices = invRepo.Find(r => r.COMPANY_GUID == LEFT_COMPANY.GUID_RECORD || r.COMPANY_GUID == RIGHT_COMPANY.GUID_RECORD).ToList();
+            var invoices = invRepo.Find(r => r.COMPANY_GUID == LEFT_COMPANY.GUID_RECORD || r.COMPANY_GUID == RIGHT_COMPANY.GUID_RECORD || r.CUSTOMER_GUID == LEFT_COMPANY.GUID_RECORD || r.CUSTOMER_GUID == RIGHT_COMPANY.GUID_RECORD).ToList();
             var requests = reqRepo.Find(r => r.COMPANY_GUID == LEFT_COMPANY.GUID_RECORD || r.COMPANY_GUID == RIGHT_COMPANY.GUID_RECORD).ToList();
 
             foreach (var r in invoices)

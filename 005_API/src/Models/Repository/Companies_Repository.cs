@@ -13,7 +13,7 @@ namespace API.Models.Repository {
   { 
 	public override IQueryable<WH_COMPANIES> Find(Expression<Func<WH_COMPANIES, bool>> predicate) 
 	{ 
-        var rows = _entities.SEC_COMPANIES_ACCESS.Include("COMPANY").Where(r => r.ALLOW_TO_GUID == session.COMPANY_GUID).Select(r => r.COMPANY);
+        var rows = _entities.SEC_COMPANIES_ACCESS.Include("COMPANY").Where(r => r.ALLOW_TO_GUID == session.COMPANY_GUID && r.IS_ALLOWED).Select(r => r.COMPANY);
 		if (predicate != null) 
 		{ 
 			rows = rows.Where(predicate); 
