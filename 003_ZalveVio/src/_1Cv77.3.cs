@@ -59,8 +59,8 @@ namespace ZalveVio
         public void Dispose()
         {
             // The connection object is released before the instance that produced it.
-            System.Runtime.InteropServices.Marshal.ReleaseComObject(db);
-            System.Runtime.InteropServices.Marshal.ReleaseComObject(instance);
+            if (System.Runtime.InteropServices.Marshal.IsComObject(db)) System.Runtime.InteropServices.Marshal.ReleaseComObject(db);
+            if (System.Runtime.InteropServices.Marshal.IsComObject(instance)) System.Runtime.InteropServices.Marshal.ReleaseComObject(instance);
         }
     }
 }

@@ -66,8 +66,8 @@ namespace ZalveVio
         public void Dispose()
         {
             // db is released before instance.
-            Marshal.ReleaseComObject(db);
-            Marshal.ReleaseComObject(instance);
+            if (Marshal.IsComObject(db)) Marshal.ReleaseComObject(db);
+            if (Marshal.IsComObject(instance)) Marshal.ReleaseComObject(instance);
         }
     }
 }

@@ -44,8 +44,8 @@ namespace ZalveVio
         /// </summary>
         public void Dispose()
         {
-            System.Runtime.InteropServices.Marshal.ReleaseComObject(db);
-            System.Runtime.InteropServices.Marshal.ReleaseComObject(instance);
+            if (System.Runtime.InteropServices.Marshal.IsComObject(db)) System.Runtime.InteropServices.Marshal.ReleaseComObject(db);
+            if (System.Runtime.InteropServices.Marshal.IsComObject(instance)) System.Runtime.InteropServices.Marshal.ReleaseComObject(instance);
         }
         #endregion
     }
