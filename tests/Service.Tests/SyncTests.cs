@@ -10,7 +10,7 @@ using Xunit;
 public class SyncTests : IDisposable
 {
     readonly string settings = Path.GetTempFileName();
-    readonly string folder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CommerceML");
+    readonly string folder = Path.Combine(Path.GetDirectoryName(typeof(SyncService).Assembly.Location), "CommerceML");
 
     public void Dispose() { File.Delete(settings); }
 
