@@ -58,7 +58,7 @@ namespace API.Tests
             var read = new MultiFormDataMediaTypeFormatter().ReadFromStreamAsync(typeof(IEnumerable<V_OutgoingInvoices>), upload.ReadAsStreamAsync().Result, upload.Headers, null).Result;
 
             var invoice = Assert.Single((IEnumerable<V_OutgoingInvoices>)read);
-            Assert.Equal(new object[] { "DOC-1", "00017", 354m, 54m, "BUYER", "SELLER", "WH", "Киев" },
+            Assert.Equal(new object[] { "DOC-1", "00017", 354m, 54m, "SELLER", "BUYER", "WH", "Киев" },
                 new object[] { invoice.DOC_ID, invoice.DOC_NUMBER, invoice.TOTAL_AMOUNT, invoice.TAX_AMOUNT, invoice.COMPANY.EXT_KEY, invoice.CUSTOMER.EXT_KEY, invoice.LOCATION.EXT_KEY, invoice.LOCATION.CITY });
             Assert.Equal(new[] { "1 I1 2 59 118 0.18 18", "2 I2 4 59 236 0.18 36" },
                 invoice.LINES.Select(l => string.Join(" ", l.ORDER_NUM, l.ITEM.EXT_KEY, l.QUANTITY, l.PRICE, l.TOTAL, l.TAXES.Single().RATE, l.TAX_TOTAL)));
@@ -81,7 +81,7 @@ namespace API.Tests
             var document = Assert.IsType<Документ>(Assert.Single(exported.Items));
             Assert.Equal(new object[] { invoice.GUID_RECORD.ToString(), "00017", new DateTime(2024, 3, 1), 354m, 54m },
                 new object[] { document.Ид, document.Номер, document.Дата, document.Сумма, document.Налоги.Single().Сумма });
-            Assert.Equal(new[] { "Покупатель BUYER ", "Продавец SELLER WH" },
+            Assert.Equal(new[] { "Продавец SELLER ", "Покупатель BUYER WH" },
                 document.Контрагенты.Select(k => k.Роль + " " + k.Ид + " " + (k.Склад == null ? "" : k.Склад.Ид)));
             Assert.Equal(new[] { "I1 Товар 1 2 59 118 18% 18", "I2 Товар 2 4 59 236 18% 36" },
                 document.Товары.Select(t => string.Join(" ", t.Ид, t.Наименование, t.Количество, t.ЦенаЗаЕдиницу, t.Сумма, t.СтавкиНалогов.Single().Ставка, t.Налоги.Single().Сумма)));

@@ -13,7 +13,7 @@ public class InvoiceTests
 {
     /// <summary>
     /// A CommerceML file with one document for the customer with EXT_KEY customer, read the way CommerceMLConverter
-    /// reads it (the customer is the party with Роль Продавец, the warehouse a party with Роль Склад); each good costs
+    /// reads it (the customer is the party with Роль Покупатель, the warehouse a party with Роль Склад); each good costs
     /// 118 including 18% VAT.
     /// </summary>
     static Stream CommerceML(string id, string customer, params string[] goods)
@@ -24,7 +24,7 @@ public class InvoiceTests
             Валюта = "руб", Курс = "1", Сумма = 118 * goods.Length,
             Контрагенты = new[]
             {
-                new ДокументКонтрагент { Ид = customer, Наименование = "Customer " + customer, Роль = РольТип.Продавец },
+                new ДокументКонтрагент { Ид = customer, Наименование = "Customer " + customer, Роль = РольТип.Покупатель },
                 new ДокументКонтрагент { Ид = "WH", Наименование = "Store WH", Роль = РольТип.Склад }
             },
             Налоги = new[] { new ДокументНалог { Наименование = "НДС", Сумма = 18 * goods.Length, УчтеноВСумме = true } },

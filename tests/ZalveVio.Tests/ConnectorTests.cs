@@ -54,7 +54,7 @@ namespace ZalveVio.Tests
 
         static string Describe(V_OutgoingInvoices i)
         {
-            return FormattableString.Invariant($"{i.DOC_NUMBER} {i.TOTAL_AMOUNT:0.##} {i.CUSTOMER.COMPANY_NAME} -> {i.COMPANY.COMPANY_NAME}, НДС {i.TAX_AMOUNT:0.##}: ")
+            return FormattableString.Invariant($"{i.DOC_NUMBER} {i.TOTAL_AMOUNT:0.##} {i.COMPANY.COMPANY_NAME} -> {i.CUSTOMER.COMPANY_NAME}, НДС {i.TAX_AMOUNT:0.##}: ")
                 + string.Join("; ", i.LINES.Select(l => FormattableString.Invariant(
                     $"{l.ITEM.ARTICLE} {l.ITEM.ITEM_NAME} {l.QUANTITY:0.##} x {l.PRICE:0.##} = {l.TOTAL:0.##}, НДС {l.TAXES.Single().RATE:0.##} {l.TAXES.Single().AMOUNT:0.##}")));
         }

@@ -41,17 +41,17 @@ namespace API.Core
                 TOTAL_AMOUNT = document.Сумма,
             };
 
-            if (document.Контрагенты.Any(r => r.Роль == CommerceML.Version205.РольТип.Покупатель))
+            if (document.Контрагенты.Any(r => r.Роль == CommerceML.Version205.РольТип.Продавец))
             {
                 // SingleOrDefault throws InvalidOperationException when more than one party has
-                // the buyer role. The same holds for the seller and warehouse roles below.
-                invoice.COMPANY = ConvertCompany(document.Контрагенты.Where(r => r.Роль == CommerceML.Version205.РольТип.Покупатель).SingleOrDefault());
+                // the seller role. The same holds for the buyer and warehouse roles below.
+                invoice.COMPANY = ConvertCompany(document.Контрагенты.Where(r => r.Роль == CommerceML.Version205.РольТип.Продавец).SingleOrDefault());
                 invoice.COMPANY_GUID = invoice.COMPANY.GUID_RECORD;
             }
 
-            if (document.Контрагенты.Any(r => r.Роль == CommerceML.Version205.РольТип.Продавец))
+            if (document.Контрагенты.Any(r => r.Роль == CommerceML.Version205.РольТип.Покупатель))
             {
-                invoice.CUSTOMER = ConvertCompany(document.Контрагенты.Where(r => r.Роль == CommerceML.Version205.РольТип.Продавец).SingleOrDefault());
+                invoice.CUSTOMER = ConvertCompany(document.Контрагенты.Where(r => r.Роль == CommerceML.Version205.РольТип.Покупатель).SingleOrDefault());
                 invoice.CUSTOMER_GUID = invoice.CUSTOMER.GUID_RECORD;
             }
             
@@ -213,12 +213,12 @@ namespace API.Core
             };
 
             var company = ConvertCompany(invoice.COMPANY);
-            company.Роль = РольТип.Покупатель;
+            company.Роль = РольТип.Продавец;
 
             var customer = ConvertCompany(invoice.CUSTOMER);
-            customer.Роль = РольТип.Продавец;
+            customer.Роль = РольТип.Покупатель;
 
-            // The warehouse is attached to the seller party and is not sent as a separate party.
+            // The warehouse is attached to the buyer party and is not sent as a separate party.
             // This differs from import, which reads the warehouse from a party with the Склад
             // role.
             customer.Склад = new CommerceML.Version205.Склад
