@@ -213,15 +213,16 @@ namespace VeldaVia
         }
 
         /// <summary>
-        /// This call sends no api_key, only the email and the company key.
+        /// Needs session to be set: its user must have access to the company. The email is
+        /// escaped, so '+' or '&amp;' in it reach the server as given.
         /// </summary>
         public void AccessToUser(string email, string company_key)
         {
             using (var handler = new HttpClient())
             {
-                string fullUri = Path.Combine(RootUri, "security/AccessToUser/?email={0}&company_key={1}");
+                string fullUri = Path.Combine(RootUri, "security/AccessToUser/?api_key={0}&email={1}&company_key={2}");
 
-                var response = handler.GetAsync(string.Format(fullUri, email, company_key)).Result;
+                var response = handler.GetAsync(string.Format(fullUri, session.APIKEY, Uri.EscapeDataString(email), company_key)).Result;
                 if (response.StatusCode != System.Net.HttpStatusCode.OK)
                 {
                     throw new Exception(response.Content.ReadAsStringAsync().Result);
@@ -249,7 +250,7 @@ namespace VeldaVia
             {
                 string fullUri = Path.Combine(RootUri, "document/SetIncomingNumber/?api_key={0}&id={1}&incomingNumber={2}");
 
-                var response = handler.GetAsync(string.Format(fullUri, session.APIKEY, id, incomingNumber)).Result;
+                var response = handler.GetAsync(string.Format(fullUri, session.APIKEY, id, Uri.EscapeDataString(incomingNumber))).Result;
                 if (response.StatusCode != System.Net.HttpStatusCode.OK)
                 {
                     throw new Exception(response.Content.ReadAsStringAsync().Result);

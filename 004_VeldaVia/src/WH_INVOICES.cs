@@ -41,9 +41,6 @@ namespace VeldaVia {
         /// </summary>
         public short LINECOUNT { get; set; }
 
-        /// <summary>
-        /// Amounts are decimal, while line TOTAL is double; summing lines needs a conversion.
-        /// </summary>
         public decimal TOTAL_AMOUNT { get; set; }
 
         public decimal TAX_AMOUNT { get; set; }

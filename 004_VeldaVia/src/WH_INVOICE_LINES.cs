@@ -18,10 +18,7 @@ namespace VeldaVia {
 
         public decimal QUANTITY { get; set; }
 
-        /// <summary>
-        /// Double, unlike PRICE and QUANTITY, so totals can carry binary rounding differences.
-        /// </summary>
-        public double TOTAL { get; set; }
+        public decimal TOTAL { get; set; }
 
         public WH_ITEMS ITEM { get; set;}
 

@@ -36,7 +36,6 @@ CREATE TABLE wh_invoices (
     total_amount numeric NOT NULL DEFAULT 0, tax_amount numeric NOT NULL DEFAULT 0, note text,
     datecreate timestamp, dateupdate timestamp, usercreate_guid uuid, userupdate_guid uuid);
 
--- total is numeric (the line views read it as decimal, WH_INVOICE_LINES as double) so the views stay updatable.
 CREATE TABLE wh_invoice_lines (
     guid_record uuid PRIMARY KEY, invoice_guid uuid NOT NULL REFERENCES wh_invoices ON DELETE CASCADE,
     item_guid uuid, item_mapped_guid uuid, price numeric NOT NULL DEFAULT 0, quantity numeric NOT NULL DEFAULT 0,

@@ -15,7 +15,7 @@ namespace API
         {
             routes.IgnoreRoute("{resource}.axd/{*pathInfo}");
             var config = GlobalConfiguration.Configuration;
-            config.IncludeErrorDetailPolicy = System.Web.Http.IncludeErrorDetailPolicy.Always;
+            config.IncludeErrorDetailPolicy = System.Web.Http.IncludeErrorDetailPolicy.LocalOnly;
             config.Formatters.Add(new CommerceMLFormatter());
             config.Formatters.Add(new MultiFormDataMediaTypeFormatter());
             routes.MapHttpRoute(

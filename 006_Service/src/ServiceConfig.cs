@@ -25,8 +25,8 @@ namespace Service
         public IEnumerable<string> GetExecuteTimes()
         {
             var doc = XDocument.Load(configurationName);
-            // Throws if any of these elements is absent; ConfigurationCheck creates customSettings
-            // but not ExecuteTimes. Each time element needs a "value" attribute.
+            // Throws if any of these elements is absent; ConfigurationCheck creates them. Each time
+            // element needs a "value" attribute.
             return doc.Element("configuration").Element("customSettings").Element("ExecuteTimes").Descendants("time")
                 .Select(r => r.Attribute("value").Value);
         }
@@ -131,6 +131,7 @@ namespace Service
             if (doc.Element("configuration").Element("appCache").Element("suppliers") == null) { doc.Element("configuration").Element("appCache").Add(new XElement("suppliers")); }
             if (doc.Element("configuration").Element("appCache").Element("companies") == null) { doc.Element("configuration").Element("appCache").Add(new XElement("companies")); }
             if (doc.Element("configuration").Element("customSettings").Element("suppliers") == null) { doc.Element("configuration").Element("customSettings").Add(new XElement("suppliers")); }
+            if (doc.Element("configuration").Element("customSettings").Element("ExecuteTimes") == null) { doc.Element("configuration").Element("customSettings").Add(new XElement("ExecuteTimes")); }
 
             var al = doc.Element("configuration").Element("appSettings");
             // Keys are added with no value, so the element's Value is an empty string; the typed
@@ -250,9 +251,9 @@ namespace Service
         {
             var doc = XDocument.Load(configurationName);
             var elements = doc.Element("configuration").Element("appSettings").Elements();
-            // Written with the current culture's format and read back with DateTime.Parse under
-            // the current culture, so the file is tied to the culture it was written in.
-            elements.SingleOrDefault(r => r.Attribute("key").Value == attributeName).Value = value.ToString();
+            // Written in the round-trip ("o") format, which DateTime.Parse reads back under any
+            // culture to the tick.
+            elements.SingleOrDefault(r => r.Attribute("key").Value == attributeName).Value = value.ToString("o");
             doc.Save(configurationName);
         }
     }

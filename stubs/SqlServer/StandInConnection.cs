@@ -84,6 +84,9 @@ namespace SqlServerStandIn
             command.CommandTimeout = CommandTimeout;
             foreach (DbParameter p in parameters)
             {
+                // As SqlClient: an input parameter whose Value is null (not DBNull) is not sent.
+                if (p.Value == null && p.Direction == ParameterDirection.Input)
+                    throw new InvalidOperationException("The parameterized query expects the parameter '" + p.ParameterName + "', which was not supplied.");
                 var value = p.Value ?? DBNull.Value;
                 var type = p.DbType;
                 if (value is bool) value = (short)((bool)value ? 1 : 0);

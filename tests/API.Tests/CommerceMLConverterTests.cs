@@ -30,6 +30,11 @@ namespace API.Tests
         public void UploadedCommerceMLBecomesOutgoingInvoiceAndIsExportedBackAsIncoming()
         {
             System.Threading.Thread.CurrentThread.CurrentCulture = System.Globalization.CultureInfo.InvariantCulture;
+            // The second line has its rate only: its tax is computed from the rate.
+            var rateOnly = Line("I2", "Товар 2", 4, 59m);
+            rateOnly.Налоги = null;
+            var noVat = Line("I3", "Товар 3", 1, 100m);
+            noVat.СтавкиНалогов[0].Ставка = "Без НДС";
             var source = new КоммерческаяИнформация
             {
                 ВерсияСхемы = "2.05", ДатаФормирования = new DateTime(2024, 3, 1),
@@ -45,7 +50,7 @@ namespace API.Tests
                             Адрес = new Адрес { АдресноеПоле = new[] { new АдресАдресноеПоле { Тип = АдресТип.Город, Значение = "Киев" } } } }
                     },
                     Налоги = new[] { new ДокументНалог { Наименование = "НДС", Сумма = 54m, УчтеноВСумме = true } },
-                    Товары = new[] { Line("I1", "Товар 1", 2, 59m), Line("I2", "Товар 2", 4, 59m) }
+                    Товары = new[] { Line("I1", "Товар 1", 2, 59m), rateOnly, noVat }
                 } }
             };
 
@@ -60,7 +65,7 @@ namespace API.Tests
             var invoice = Assert.Single((IEnumerable<V_OutgoingInvoices>)read);
             Assert.Equal(new object[] { "DOC-1", "00017", 354m, 54m, "SELLER", "BUYER", "WH", "Киев" },
                 new object[] { invoice.DOC_ID, invoice.DOC_NUMBER, invoice.TOTAL_AMOUNT, invoice.TAX_AMOUNT, invoice.COMPANY.EXT_KEY, invoice.CUSTOMER.EXT_KEY, invoice.LOCATION.EXT_KEY, invoice.LOCATION.CITY });
-            Assert.Equal(new[] { "1 I1 2 59 118 0.18 18", "2 I2 4 59 236 0.18 36" },
+            Assert.Equal(new[] { "1 I1 2 59 118 0.18 18", "2 I2 4 59 236 0.18 36", "3 I3 1 100 100 0 0" },
                 invoice.LINES.Select(l => string.Join(" ", l.ORDER_NUM, l.ITEM.EXT_KEY, l.QUANTITY, l.PRICE, l.TOTAL, l.TAXES.Single().RATE, l.TAX_TOTAL)));
 
             // The customer's view of the same invoice, as V_IncomingInvoices shows it, plus one
@@ -83,7 +88,7 @@ namespace API.Tests
                 new object[] { document.Ид, document.Номер, document.Дата, document.Сумма, document.Налоги.Single().Сумма });
             Assert.Equal(new[] { "Продавец SELLER ", "Покупатель BUYER WH" },
                 document.Контрагенты.Select(k => k.Роль + " " + k.Ид + " " + (k.Склад == null ? "" : k.Склад.Ид)));
-            Assert.Equal(new[] { "I1 Товар 1 2 59 118 18% 18", "I2 Товар 2 4 59 236 18% 36" },
+            Assert.Equal(new[] { "I1 Товар 1 2 59 118 18% 18", "I2 Товар 2 4 59 236 18% 36", "I3 Товар 3 1 100 100 0% 0" },
                 document.Товары.Select(t => string.Join(" ", t.Ид, t.Наименование, t.Количество, t.ЦенаЗаЕдиницу, t.Сумма, t.СтавкиНалогов.Single().Ставка, t.Налоги.Single().Сумма)));
         }
     }

@@ -17,9 +17,11 @@ public class CatalogueTests
         ctx.AddSupplier(new WH_COMPANIES { COMPANY_NAME = "Supplier " + key, EXT_KEY = key });
         var supplier = ctx.GetSuppliers(key).Single();
         Assert.Equal(company, supplier.OWNER_GUID);
+        var created = Portal.Created(ctx, "Suppliers/?$filter=EXT_KEY eq '" + key + "'");
         supplier.COMPANY_NAME = "Renamed " + key;
         ctx.UpdateSupplier(supplier);
         Assert.Equal(supplier.COMPANY_NAME, ctx.GetSupplierDetails(supplier.GUID_RECORD).COMPANY_NAME);
+        Assert.Equal(created, Portal.Created(ctx, "Suppliers/?$filter=EXT_KEY eq '" + key + "'"));
         ctx.DeleteSupplier(supplier.GUID_RECORD.ToString());
         Assert.Empty(ctx.GetSuppliers(key));
     }
@@ -28,7 +30,9 @@ public class CatalogueTests
     public void OwnCompaniesUpsertByExtKeyAndAreReadAndDeleted()
     {
         Portal.Call(ctx, HttpMethod.Post, "WH_COMPANIES/", new WH_COMPANIES { COMPANY_NAME = "Customer " + key, EXT_KEY = key });
+        var created = Portal.Created(ctx, "WH_COMPANIES/?$filter=EXT_KEY eq '" + key + "'");
         Portal.Call(ctx, HttpMethod.Post, "WH_COMPANIES/", new WH_COMPANIES { COMPANY_NAME = "Renamed " + key, EXT_KEY = key });
+        Assert.Equal(created, Portal.Created(ctx, "WH_COMPANIES/?$filter=EXT_KEY eq '" + key + "'"));
         var own = Portal.Get<List<WH_COMPANIES>>(ctx, "WH_COMPANIES/?$filter=EXT_KEY eq '" + key + "'&$orderby=COMPANY_NAME&$top=100").Single();
         Assert.Equal("Renamed " + key, Portal.Get<WH_COMPANIES>(ctx, "WH_COMPANIES/" + own.GUID_RECORD + "/").COMPANY_NAME);
         Portal.Call(ctx, HttpMethod.Delete, "WH_COMPANIES/" + own.GUID_RECORD + "/");
@@ -39,7 +43,9 @@ public class CatalogueTests
     public void ItemsUpsertByExtKeyAndAreSearchedReadUpdatedAllowedAndDeleted()
     {
         ctx.AddItem(new WH_ITEMS { ITEM_NAME = "Item " + key, EXT_KEY = key });
+        var created = Portal.Created(ctx, "WH_ITEMS/?$filter=EXT_KEY eq '" + key + "'");
         ctx.AddItem(new WH_ITEMS { ITEM_NAME = "Renamed " + key, EXT_KEY = key });
+        Assert.Equal(created, Portal.Created(ctx, "WH_ITEMS/?$filter=EXT_KEY eq '" + key + "'"));
         var item = ctx.GetItems(key).Single();
         Assert.Equal("Renamed " + key, item.ITEM_NAME);
         Assert.Equal(company, item.COMPANY_GUID);

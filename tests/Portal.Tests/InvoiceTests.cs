@@ -16,9 +16,11 @@ public class InvoiceTests
     /// reads it (the customer is the party with Роль Покупатель, the warehouse a party with Роль Склад); each good costs
     /// 118 including 18% VAT.
     /// </summary>
-    static Stream CommerceML(string id, string customer, params string[] goods)
+    static Stream CommerceML(string id, string customer, params string[] goods) { return CommerceML(Document(id, customer, goods)); }
+
+    static Документ Document(string id, string customer, params string[] goods)
     {
-        var document = new Документ
+        return new Документ
         {
             Ид = id, Номер = "N" + id, Дата = DateTime.Today, ХозОперация = ХозОперацияТип.Заказ, Роль = РольТип.Продавец,
             Валюта = "руб", Курс = "1", Сумма = 118 * goods.Length,
@@ -36,8 +38,12 @@ public class InvoiceTests
                 Налоги = new[] { new ДокументТоварНалог { Наименование = "НДС", Сумма = 18, УчтеноВСумме = true } }
             }).ToArray()
         };
+    }
+
+    static Stream CommerceML(params Документ[] documents)
+    {
         var stream = new MemoryStream();
-        new XmlSerializer(typeof(КоммерческаяИнформация)).Serialize(stream, new КоммерческаяИнформация { ВерсияСхемы = "2.05", ДатаФормирования = DateTime.Now, Items = new object[] { document } });
+        new XmlSerializer(typeof(КоммерческаяИнформация)).Serialize(stream, new КоммерческаяИнформация { ВерсияСхемы = "2.05", ДатаФормирования = DateTime.Now, Items = documents });
         stream.Position = 0;
         return stream;
     }
@@ -65,7 +71,8 @@ public class InvoiceTests
         Assert.Equal(sent.GUID_RECORD, received.GUID_RECORD);
         Assert.Null(received.LOCATION_GUID);
         Assert.All(received.LINES, r => Assert.Null(r.ITEM_GUID));
-        Assert.Equal("ND1", Portal.Mail(() => customer.CheckConstraints(), customer.session.EMAIL, @"Накладная №(\S+)"));
+        var link = Portal.Mail(() => customer.CheckConstraints(), customer.session.EMAIL, @"href='(\S+)/document/incoming/#!/invoice/\S+'>Накладная №ND1 ");
+        Assert.Equal(new Uri(Portal.Root).Port, new Uri(link).Port);
 
         // B maps the supplier's items (from getunbinding) and location (from Invoices) to its own records.
         var unbound = Portal.Get<List<ITEM_COMPANY_MAP>>(customer, "items_mapping/getunbinding/").OrderBy(r => r.ITEM_NAME).ToList();
@@ -93,18 +100,35 @@ public class InvoiceTests
         Assert.Contains("SA", xml.Descendants("Контрагент").Select(r => r.Element("Ид").Value));
 
         // A second upload with an unmapped good mails B at once and is left out of the CommerceML; a repeated DOC_ID is refused.
-        Assert.Equal("ND2", Portal.Mail(() => supplier.UploadOutgoingInvoices(CommerceML("D2", "CB", "G1", "G3"), "d2.xml").Wait(), customer.session.EMAIL, @"Накладная №(\S+)"));
+        // The customer record CB it names again keeps its creation stamp.
+        var created = Portal.Created(supplier, "WH_COMPANIES/?$filter=EXT_KEY eq 'CB'");
+        link = Portal.Mail(() => supplier.UploadOutgoingInvoices(CommerceML("D2", "CB", "G1", "G3"), "d2.xml").Wait(), customer.session.EMAIL, @"href='(\S+)/document/incoming/#!/invoice/\S+'>Накладная №ND2 ");
+        Assert.Equal(new Uri(Portal.Root).Port, new Uri(link).Port);
+        Assert.Equal(created, Portal.Created(supplier, "WH_COMPANIES/?$filter=EXT_KEY eq 'CB'"));
         var second = customer.GetIncomingInvoices().Single(r => r.DOC_NUMBER == "ND2").GUID_RECORD;
         Assert.Single(XDocument.Load(customer.GetIncomingInvoicesCommerceML(new[] { sent.GUID_RECORD, second })).Descendants("Документ"));
         var again = supplier.UploadOutgoingInvoicesSync(CommerceML("D1", "CB", "G1"), "d1.xml");
         Assert.False(again.IsSuccessStatusCode);
         Assert.Contains("Документ с идентификатором D1 уже был загружен в систему", again.Content.ReadAsStringAsync().Result);
 
-        // B's own number reaches A's invoice; the invoice is no longer new on either side.
+        // B's own number reaches A's invoice; the invoice is no longer new on either side, and keeps its creation stamp.
+        created = Portal.Created(supplier, "OutgoingInvoices/?$filter=DOC_ID eq 'D1'");
         customer.SetIncomingNumber(sent.GUID_RECORD.ToString(), "IN-1");
         Assert.Equal("IN-1", supplier.GetInvoice(sent.GUID_RECORD.ToString()).CUSTOMER_DOC_ID);
+        Assert.Equal(created, Portal.Created(supplier, "OutgoingInvoices/?$filter=DOC_ID eq 'D1'"));
         Assert.Equal(second, supplier.GetNewOutgoingInvoices().Single().GUID_RECORD);
         Assert.Equal(second, customer.GetNewIncomingInvoices().Single().GUID_RECORD);
+    }
+
+    [Fact]
+    public void OneUploadOfTwoDocumentsForTheSameCustomerStoresBothUnderItsLastName()
+    {
+        Guid a;
+        var supplier = Portal.WithCompany(out a);
+        var renamed = Document("D6", "CB", "G1");
+        renamed.Контрагенты[0].Наименование = "Renamed CB";
+        Assert.True(supplier.UploadOutgoingInvoicesSync(CommerceML(Document("D5", "CB", "G1"), renamed), "d5.xml").IsSuccessStatusCode);
+        Assert.Equal(new[] { "Renamed CB", "Renamed CB" }, supplier.GetOutgoingInvoices().Select(r => r.CUSTOMER.COMPANY_NAME));
     }
 
     [Fact]

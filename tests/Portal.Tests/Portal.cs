@@ -69,4 +69,7 @@ static class Portal
     }
 
     public static T Get<T>(QuararexApiContext ctx, string path) { return new JavaScriptSerializer().Deserialize<T>(Call(ctx, HttpMethod.Get, path)); }
+
+    /// <summary>DATECREATE of the one record that an api/ controller's filtered list holds.</summary>
+    public static object Created(QuararexApiContext ctx, string path) { return Get<List<Dictionary<string, object>>>(ctx, path).Single()["DATECREATE"]; }
 }

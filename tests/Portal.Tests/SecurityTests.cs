@@ -52,15 +52,18 @@ public class CompanyTests
         Assert.Equal(company, again.COMPANY_GUID);
         Assert.StartsWith("Company ", again.COMPANYNAME);
         Assert.Contains("Доступ к компании не предоставлен", Assert.Throws<Exception>(() => ctx.ChangeCompany(Guid.NewGuid().ToString())).Message);
+        ctx.AddCompany(new WH_COMPANIES { COMPANY_NAME = "No key " + company });
+        Assert.Contains(ctx.GetAllowedCompanies(), r => r.COMPANY.COMPANY_NAME == "No key " + company && r.COMPANY.EXT_KEY == null);
     }
 
     [Fact]
     public void AccessToUserRegistersUnknownEmailByMailAndGrantsTheCompanyOnce()
     {
-        Guid company;
-        Portal.WithCompany(out company);
-        var email = Portal.NewEmail();
-        var password = Portal.Mail(() => new QuararexApiContext().AccessToUser(email, company.ToString()), email, Portal.Password);
+        Guid company, other;
+        var owner = Portal.WithCompany(out company);
+        var email = Portal.NewEmail().Replace("@", "+x@");
+        Assert.Contains("Доступ к компании не предоставлен", Assert.Throws<Exception>(() => Portal.WithCompany(out other).AccessToUser(email, company.ToString())).Message);
+        var password = Portal.Mail(() => owner.AccessToUser(email, company.ToString()), email, Portal.Password);
         var user = new QuararexApiContext(Portal.Api, Portal.Root, email, password);
         Assert.Equal(company, user.session.COMPANY_GUID);
         Assert.Equal(company, user.GetAllowedCompanies().Single().ALLOW_TO_GUID);

@@ -57,17 +57,12 @@ public class ServiceConfigTests : IDisposable
         Assert.Throws<FormatException>(() => config.GetNumericValue("SyncDay"));
         Assert.Throws<NullReferenceException>(() => config.GetValue("NoSuchKey"));
         Assert.Throws<NullReferenceException>(() => config.SetValue("NoSuchKey", "x"));
-        // ConfigurationCheck does not create ExecuteTimes, so the list can't be read until the file has it.
-        Assert.Throws<NullReferenceException>(() => config.GetExecuteTimes().ToList());
+        Assert.Empty(config.GetExecuteTimes());
     }
 
     [Fact]
     public void ExecuteTimesAndSupplierListsRoundTripAndEachSaveReplaces()
     {
-        var doc = XDocument.Load(path);
-        doc.Root.Element("customSettings").Add(new XElement("ExecuteTimes"));
-        doc.Save(path);
-
         config.SaveExecuteTimes(new[] { "9:00", "18:30", "23:15" });
         config.SaveExecuteTimes(new[] { "8:00", "17:45" });
         Assert.Equal(new[] { "8:00", "17:45" }, config.GetExecuteTimes());

@@ -34,7 +34,7 @@ namespace API.Controllers
             {
                 var message = "<h3>Уважаемый пользователь</h3>";
                 message += "<br/>";
-                message += "<a href='" + HttpContext.Request.Url.Host +  "/document/incoming/#!/invoice/" + r.GUID_RECORD.ToString() + "'>"+
+                message += "<a href='" + HttpContext.Request.Url.GetLeftPart(UriPartial.Authority) +  "/document/incoming/#!/invoice/" + r.GUID_RECORD.ToString() + "'>"+
                     "Накладная №" + r.DOC_NUMBER + " от " + r.DOC_DATE.ToShortDateString() + 
                     "</a> не может быть загружена."+
                     "<br/>"+ "Требуется ввести соответствие для товаров"+

@@ -105,11 +105,18 @@ namespace API.Controllers
         /// <summary>
         /// Дать доступ пользователю к компании
         /// </summary>
+        /// <param name="api_key">Сессия пользователя с доступом к компании</param>
         /// <param name="email"></param>
         /// <param name="company_key"></param>
         /// <returns></returns>
-        public ActionResult AccessToUser(string email, Guid company_key)
+        public ActionResult AccessToUser(string api_key, string email, Guid company_key)
         {
+            SEC_SESSIONS session = GetSession(api_key);
+            if (session == null)
+            {
+                throw new Exception("Сессия не найдена");
+            }
+
             SEC_USERS_Repository users = new SEC_USERS_Repository();
             SEC_USERS user = users.Find().SingleOrDefault(r => r.EMAIL == email);
 
@@ -119,6 +126,11 @@ namespace API.Controllers
             WH_COMPANIES company = companies.Find().SingleOrDefault(r => r.GUID_RECORD == company_key);
 
             if (company == null) throw new Exception("Компания не найдена");
+
+            if (!user_companies.Find().Any(r => r.USER_GUID == session.USER_GUID && r.ALLOW_TO_GUID == company.GUID_RECORD && r.IS_ALLOWED))
+            {
+                throw new Exception("Доступ к компании не предоставлен");
+            }
 
             if (user == null)
             {

@@ -146,19 +146,18 @@ namespace API.Core
                 },
                 TAXES = document.СтавкиНалогов.Select(r => ConvertInvoiceLineTax(r, document.Сумма)).ToList()
             };
-            invoiceLine.TAX_TOTAL = document.Налоги.Any() ? invoiceLine.TAXES.Sum(r => r.AMOUNT) : 0;
+            invoiceLine.TAX_TOTAL = invoiceLine.TAXES.Any() ? invoiceLine.TAXES.Sum(r => r.AMOUNT) : 0;
             return invoiceLine;
         }
 
         private WH_INVOICE_LINES_TAXES ConvertInvoiceLineTax(CommerceML.Version205.ТоварСтавкаНалога document, decimal amount)
         {
             // Only the first run of digits in the rate text is read, so "18%" gives 18 and "НДС
-            // 20%" gives 20. A rate with no digits makes decimal.Parse throw on the empty match.
-            var rate = decimal.Parse(Regex.Match(document.Ставка, @"\d+").Value);
-            // Whole percentages are turned into fractions, so 18 becomes 0.18. Values of 1 or
-            // below are kept as they are.
-            if (rate > 1)
-                rate = rate / 100;
+            // 20%" gives 20. A rate with no digits ("Без НДС") or none at all gives 0.
+            decimal rate;
+            decimal.TryParse(Regex.Match(document.Ставка ?? string.Empty, @"\d+").Value, out rate);
+            // Whole percentages are turned into fractions, so 18 becomes 0.18 and 1 becomes 0.01.
+            rate = rate / 100;
             return new WH_INVOICE_LINES_TAXES
             {
                 AMOUNT = Math.Round(amount - amount / (rate + 1), 2),

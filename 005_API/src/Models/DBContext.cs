@@ -74,11 +74,7 @@ namespace API.Models
         public Guid? ITEM_MAPPED_GUID { set; get; }
         public decimal PRICE { set; get; }
         public decimal QUANTITY { set; get; }
-        /// <summary>
-        /// TOTAL is double here, while PRICE, QUANTITY and TAX_TOTAL are decimal and the view
-        /// classes read TOTAL as decimal; any arithmetic mixing them needs an explicit conversion.
-        /// </summary>
-        public double TOTAL { set; get; }
+        public decimal TOTAL { set; get; }
         public decimal TAX_TOTAL { set; get; }
         public Int16 ORDER_NUM { set; get; }
 

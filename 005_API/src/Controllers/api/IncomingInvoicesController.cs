@@ -37,6 +37,7 @@ namespace API.Controllers.api
 
             repository.SetSession(currentSession);
             var invoice = repository.Find(r=>r.GUID_RECORD == value.GUID_RECORD).FirstOrDefault();
+            if (invoice == null) { throw new Exception("Документ не существует"); }
             invoice.CUSTOMER_DOC_ID = value.DOC_ID;
             repository.Edit(invoice);
             repository.Save();

@@ -44,7 +44,7 @@ namespace API.Controllers.api
                 var users = userCompanyRepository.Find(n => n.ALLOW_TO_GUID == r.CUSTOMER_GUID && n.IS_ALLOWED).Select(n => n.USER);
                 var message = "<h3>Уважаемый пользователь</h3>";
                 message += "<br/>";
-                message += "<a href='" + Request.RequestUri.Host + "/document/incoming/#!/invoice/" + r.GUID_RECORD + "'>" +
+                message += "<a href='" + Request.RequestUri.GetLeftPart(UriPartial.Authority) + "/document/incoming/#!/invoice/" + r.GUID_RECORD + "'>" +
                     "Накладная №" + r.DOC_NUMBER + " от " + r.DOC_DATE.ToShortDateString() +
                     "</a> не может быть загружена." +
                     "<br/>" + "Требуется ввести соответствие для товаров" +

@@ -14,7 +14,7 @@ namespace API.Core.ActionFilters
         {
             var nvc = HttpUtility.ParseQueryString(actionExecutedContext.Request.RequestUri.Query);
             var expand = nvc["$expand"];
-            if (string.IsNullOrWhiteSpace(expand))
+            if (string.IsNullOrWhiteSpace(expand) || actionExecutedContext.Response == null)
                 return;
 
             object content;
@@ -24,6 +24,8 @@ namespace API.Core.ActionFilters
                 return;
 
             var method = query.GetType().GetMethod("Include", new[] { typeof(string) });
+            if (method == null)
+                return;
             var includes = expand.Split(new[] { ',' }).Select(s => s.Trim()).ToList();
             includes.ForEach(e => query = method.Invoke(query, new object[] { e }) as IQueryable);
             ((ObjectContent)actionExecutedContext.Response.Content).Value = query;

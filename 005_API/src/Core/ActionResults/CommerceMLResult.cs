@@ -40,6 +40,8 @@ namespace API.Core.ActionResults
                 System.Xml.Serialization.XmlSerializer serializer = new System.Xml.Serialization.XmlSerializer(typeof(КоммерческаяИнформация));
 
                 serializer.Serialize(sww, xmlDoc);
+                // The declaration names the writer's encoding (UTF-16), so the body is sent in it.
+                httpContext.Response.ContentEncoding = sww.Encoding;
 
                 httpContext.Response.Write(sww);
             }

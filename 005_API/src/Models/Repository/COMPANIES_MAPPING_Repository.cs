@@ -25,6 +25,7 @@ namespace API.Models.Repository
 
             // найдем текущую компанию
             var left_company = companies_repo.Find(r => r.GUID_RECORD == SUPPLIER_GUID).SingleOrDefault();
+            if (left_company == null) return new COMPANY_MAP();
 
             // от компаний считаем мапящиеся
             var rightCompanies = distributors_repo.Find().ToList();
@@ -99,6 +100,7 @@ namespace API.Models.Repository
             // GUID and the right one in the column named by its owner.
             var LEFT_COMPANY = _entities.WH_COMPANIES.SingleOrDefault(r => r.GUID_RECORD == COMPANY_GUID);
             var RIGHT_COMPANY = _entities.WH_COMPANIES.SingleOrDefault(r => r.GUID_RECORD == SUPPLIER_GUID);
+            if (LEFT_COMPANY == null || RIGHT_COMPANY == null) throw new Exception("Компания не найдена");
             var companies = _entities.WH_COMPANIES.Where(r => r.OWNER_GUID == default(Guid?)).ToList();
 
             // выполняем

@@ -32,8 +32,8 @@ namespace API.Models.Repository {
 	
 		Context.Database.ExecuteSqlCommand("EXEC [dbo].[USP_ADD_COMPANY] @GUID_RECORD, @COMPANY_NAME, @EXT_KEY, @OWNER, @NOTE", 
 			new SqlParameter("GUID_RECORD", entity.GUID_RECORD),
-			new SqlParameter("COMPANY_NAME", entity.COMPANY_NAME),
-			new SqlParameter("EXT_KEY", entity.EXT_KEY),
+			new SqlParameter("COMPANY_NAME", (object)entity.COMPANY_NAME ?? DBNull.Value),
+			new SqlParameter("EXT_KEY", (object)entity.EXT_KEY ?? DBNull.Value),
 			new SqlParameter("OWNER", entity.OWNER_GUID == null? Guid.Empty: entity.OWNER_GUID.Value),
 			new SqlParameter("NOTE",(String.IsNullOrEmpty(entity.NOTE))?String.Empty: entity.NOTE)
 			);

@@ -105,18 +105,24 @@ namespace API.Models.Repository
         /// <param name="entity"></param>
         public virtual void Edit(T entity)
         {
-            // This also resets DATECREATE and USERCREATE_GUID to the current values, so the
-            // original creation data is overwritten on every edit.
-            entity.DATECREATE = DateTime.Now;
             entity.DATEUPDATE = DateTime.Now;
             if (session != null)
             {
-                entity.USERCREATE_GUID = session.USER_GUID;
                 entity.USERUPDATE_GUID = session.USER_GUID;
             }
-            // Marking the whole entry Modified makes SaveChanges write every column, not only the
-            // changed ones.
+            // Marking the whole entry Modified makes SaveChanges write every column but the
+            // creation stamps, which keep their stored values.
             _entities.Entry(entity).State = EntityState.Modified;
+            KeepCreation(_entities.Entry(entity));
+        }
+
+        /// <summary>
+        /// DATECREATE and USERCREATE_GUID of an existing row are not written.
+        /// </summary>
+        protected static void KeepCreation(System.Data.Entity.Infrastructure.DbEntityEntry entry)
+        {
+            entry.Property("DATECREATE").IsModified = false;
+            entry.Property("USERCREATE_GUID").IsModified = false;
         }
 
         
@@ -156,15 +162,18 @@ namespace API.Models.Repository
             // This existence check is one database round trip per record.
             if (_entities.Set<R>().Any(r => r.GUID_RECORD == record.GUID_RECORD))
             {
-                try
+                // Another instance with this key may already be tracked (the same customer or item
+                // met earlier in this context): the values go to that one.
+                var tracked = _entities.Set<R>().Local.SingleOrDefault(r => r.GUID_RECORD == record.GUID_RECORD);
+                if (tracked != null)
                 {
-                    if (_entities.Entry(record).State == EntityState.Modified)
-                    {
-                        _entities.Entry(record).CurrentValues.SetValues(record);
-                    }
+                    _entities.Entry(tracked).CurrentValues.SetValues(record);
+                }
+                else
+                {
                     _entities.Entry(record).State = EntityState.Modified;
                 }
-                catch { }
+                KeepCreation(_entities.Entry(tracked ?? record));
             }
             else
             {

@@ -37,6 +37,7 @@ namespace API.Models.Repository
         public ITEM_COMPANY_MAP GetMapping(Guid ITEM_GUID)
         {
             var Item = _entities.WH_ITEMS.Include("COMPANY").SingleOrDefault(r => r.GUID_RECORD == ITEM_GUID);
+            if (Item == null) return new ITEM_COMPANY_MAP { ITEM_GUID = ITEM_GUID };
 
             string SQL = @"
             SELECT 
@@ -90,6 +91,8 @@ namespace API.Models.Repository
             allow_items_repository.SetSession(this.session);
 
             var SecurityEntities = securityRepository.Find(r => r.IS_ALLOWED == true).ToList();
+            // Without allowed companies there is no column to unpivot.
+            if (!SecurityEntities.Any()) return new List<ITEMS_MAPPING>();
 
             var SQL = @"
             SELECT 			
@@ -139,6 +142,7 @@ namespace API.Models.Repository
         {
             var Item = _entities.WH_ITEMS.SingleOrDefault(r => r.GUID_RECORD == ITEM_GUID);
             var SupplierItem = _entities.WH_ITEMS.SingleOrDefault(r => r.GUID_RECORD == SUPPLIER_ITEM_GUID);
+            if (Item == null || SupplierItem == null) throw new Exception("Товар не найден");
 
             var Cost = _entities.WH_COMPANIES.Where(r => !r.OWNER_GUID.HasValue).ToList();
 

@@ -51,19 +51,16 @@ namespace API.Models.Repository
             var q1 = q.SingleOrDefault(r => r.GUID_RECORD == Id);
             if (q1 != null)
             {
-                // Both the create and the update stamps are overwritten with the current time and
-                // user.
-                q1.DATECREATE = DateTime.Now;
+                // The update stamps take the current time and user; the creation stamps stay.
                 q1.DATEUPDATE = DateTime.Now;
                 if (this.session != null)
                 {
-                    q1.USERCREATE_GUID = session.USER_GUID;
                     q1.USERUPDATE_GUID = session.USER_GUID;
                 }
                 q1.CUSTOMER_DOC_ID = IncomingNumber;
-                // The row is marked Modified as a whole, so every column is written, not only
-                // CUSTOMER_DOC_ID. This method saves right away, unlike the other repository
-                // methods.
+                // The row is marked Modified as a whole, so every column is written (the creation
+                // stamps with their loaded values), not only CUSTOMER_DOC_ID. This method saves
+                // right away, unlike the other repository methods.
                 _entities.Entry(q1).State = System.Data.Entity.EntityState.Modified;
                 _entities.SaveChanges();
             }

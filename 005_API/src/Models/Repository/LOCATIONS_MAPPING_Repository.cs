@@ -18,9 +18,9 @@ namespace API.Models.Repository
         /// <param name="LOCATION_GUID"></param>
         public LOCATION_MAP GetMapping(Guid LOCATION_GUID)
         {
-            // SingleOrDefault gives null for an unknown GUID, and the COMPANY_GUID of the result
-            // is read right after.
+            // SingleOrDefault gives null for an unknown GUID, which gets an empty map.
             var left_location = _entities.WH_LOCATIONS.Include("COMPANY").SingleOrDefault(r => r.GUID_RECORD == LOCATION_GUID);
+            if (left_location == null) return new LOCATION_MAP();
            
             // опрокидывание сопоставления склада
             string sql = @"

@@ -48,12 +48,10 @@ namespace API.Models.Repository
                 existsEntity.NOTE = entity.NOTE;
                 existsEntity.POSTAL_CODE = entity.POSTAL_CODE;
                 existsEntity.STREET = entity.STREET;
-                // The create and update stamps are both reset on every save.
-                existsEntity.DATECREATE = DateTime.Now;
+                // Only the update stamps are reset; the creation stamps are kept.
                 existsEntity.DATEUPDATE = DateTime.Now;
                 if (session != null)
                 {
-                    existsEntity.USERCREATE_GUID = session.USER_GUID;
                     existsEntity.USERUPDATE_GUID = session.USER_GUID;
                 }
 
@@ -81,34 +79,26 @@ namespace API.Models.Repository
         }
 
         /// <summary>
-        /// Edit moves the entity to the session company and resets the creation stamps as well as
-        /// the update stamps.
+        /// Edit moves the entity to the session company and resets the update stamps; the
+        /// creation stamps keep their stored values.
         /// </summary>
         public override void Edit(WH_LOCATIONS entity)
         {
             entity.COMPANY_GUID = session.COMPANY_GUID;
-            entity.DATECREATE = DateTime.Now;
             entity.DATEUPDATE = DateTime.Now;
             if (session != null)
             {
-                entity.USERCREATE_GUID = session.USER_GUID;
                 entity.USERUPDATE_GUID = session.USER_GUID;
             }
 
-            try
+            if (_entities.Entry<WH_LOCATIONS>(entity).State == System.Data.Entity.EntityState.Modified)
             {
-                if (_entities.Entry<WH_LOCATIONS>(entity).State == System.Data.Entity.EntityState.Modified)
-                {
-                    _entities.Entry<WH_LOCATIONS>(entity).CurrentValues.SetValues(entity);
-                }
-                
-                // The entity is marked Modified in every case, so all columns are written.
-                _entities.Entry<WH_LOCATIONS>(entity).State = System.Data.Entity.EntityState.Modified;
+                _entities.Entry<WH_LOCATIONS>(entity).CurrentValues.SetValues(entity);
             }
-            catch
-            {
 
-            }
+            // The entity is marked Modified in every case, so all columns but the creation stamps are written.
+            _entities.Entry<WH_LOCATIONS>(entity).State = System.Data.Entity.EntityState.Modified;
+            KeepCreation(_entities.Entry(entity));
         }
     }
 }

@@ -61,7 +61,8 @@ namespace API.Models.Repository {
 		}
 		//цей метод використовується компанією бере код
 		var code_hash = Util.GetMD5(code);
-		var row = Find(r=> (!r.ACTIVATION_DATE.HasValue) && r.SECURITY_CODE_HASH.Equals(code_hash)).SingleOrDefault();
+		var now = DateTime.Now;
+		var row = Find(r=> (!r.ACTIVATION_DATE.HasValue) && r.EXPIRATION_DATE > now && r.SECURITY_CODE_HASH.Equals(code_hash)).SingleOrDefault();
 
 		if(row == null)
 		{

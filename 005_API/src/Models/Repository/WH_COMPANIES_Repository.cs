@@ -40,11 +40,9 @@ namespace API.Models.Repository
                 v.COMPANY_NAME = entity.COMPANY_NAME;
                 v.EXT_KEY = entity.EXT_KEY;
                 v.NOTE = entity.NOTE;
-                v.DATECREATE = DateTime.Now;
                 v.DATEUPDATE = DateTime.Now;
                 if (session != null)
                 {
-                    v.USERCREATE_GUID = this.session.USER_GUID;
                     v.USERUPDATE_GUID = this.session.USER_GUID;
                 }
 
@@ -70,23 +68,18 @@ namespace API.Models.Repository
         public override void Edit(WH_COMPANIES entity)
         {
             entity.OWNER_GUID = this.session.COMPANY_GUID;
-            entity.DATECREATE = DateTime.Now;
             entity.DATEUPDATE = DateTime.Now;
             if (session != null)
             {
-                entity.USERCREATE_GUID = this.session.USER_GUID;
                 entity.USERUPDATE_GUID = this.session.USER_GUID;
             }
 
-            try
+            if (_entities.Entry(entity).State == EntityState.Modified)
             {
-                if (_entities.Entry(entity).State == EntityState.Modified)
-                {
-                    _entities.Entry(entity).CurrentValues.SetValues(entity);
-                }
-                _entities.Entry(entity).State = EntityState.Modified;
+                _entities.Entry(entity).CurrentValues.SetValues(entity);
             }
-            catch { }
+            _entities.Entry(entity).State = EntityState.Modified;
+            KeepCreation(_entities.Entry(entity));
         }
     }
 }

@@ -33,11 +33,9 @@ namespace API.Models.Repository
             {
                 v.EXT_KEY = entity.EXT_KEY;
                 v.ITEM_NAME = entity.ITEM_NAME;
-                v.DATECREATE = DateTime.Now;
                 v.DATEUPDATE = DateTime.Now;
                 if (session != null)
                 {
-                    v.USERCREATE_GUID = this.session.USER_GUID;
                     v.USERUPDATE_GUID = this.session.USER_GUID;
                 }
 
@@ -63,23 +61,18 @@ namespace API.Models.Repository
         public override void Edit(WH_ITEMS entity)
         {
             entity.COMPANY_GUID = this.session.COMPANY_GUID;
-            entity.DATECREATE = DateTime.Now;
             entity.DATEUPDATE = DateTime.Now;
             if (session != null)
             {
-                entity.USERCREATE_GUID = this.session.USER_GUID;
                 entity.USERUPDATE_GUID = this.session.USER_GUID;
             }
 
-            try
+            if (_entities.Entry(entity).State == EntityState.Modified)
             {
-                if (_entities.Entry(entity).State == EntityState.Modified)
-                {
-                    _entities.Entry(entity).CurrentValues.SetValues(entity);
-                }
-                _entities.Entry(entity).State = EntityState.Modified;
+                _entities.Entry(entity).CurrentValues.SetValues(entity);
             }
-            catch { }
+            _entities.Entry(entity).State = EntityState.Modified;
+            KeepCreation(_entities.Entry(entity));
         }
 
     }
