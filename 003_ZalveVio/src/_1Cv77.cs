@@ -23,7 +23,8 @@ namespace ZalveVio
             instance.PoolTimeout = 60;
             instance.MaxConnections = 2;
 
-            db = instance.Connect(this.connectionString);
+            try { db = instance.Connect(this.connectionString); }
+            catch { if (System.Runtime.InteropServices.Marshal.IsComObject(instance)) System.Runtime.InteropServices.Marshal.ReleaseComObject(instance); throw; }
         }
 
         private string GetJournal(DateTime startJournalDate, DateTime endJouranalDate)
@@ -31,7 +32,7 @@ namespace ZalveVio
             //получение пути к рабочей папке приложения
             string workingDirectory = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "EvntLog");
             //получение полного пути к файлу журнала
-            string filePath = Path.Combine(workingDirectory, endJouranalDate.ToString("yyyyMMddhhmmss")+".xml");
+            string filePath = Path.Combine(workingDirectory, endJouranalDate.ToString("yyyyMMddHHmmss")+".xml");
 
             //проверка наличия папки для записи журнала
             if (!Directory.Exists(workingDirectory)) { Directory.CreateDirectory(workingDirectory); }
@@ -104,15 +105,16 @@ namespace ZalveVio
 
             var bdy = from a in items
                       let b = db.NewObject("УникальныйИдентификатор", a)
-                      let c = db.NewObject("XMLСтрока", XmlConvert.ToString(b))
+                      let c = db.XMLСтрока(b)
                       select db.НомерИзGUID(c);
-            dynamic final = db.NewObject("Массив");
-            // The loop stops at the first identifier that resolves to an empty reference. Once bdy
-            // is used up, FirstOrDefault yields null. bdy is deferred, so each pass re-runs the
-            // conversion for the remaining items. Skip(1) moves past the reference just added.
-            while (!db.ЭтоПустаяСсылка(db.Documents.РеализацияТоваровУслуг.НайтиСсылку(bdy.FirstOrDefault())))
+            var final = new List<dynamic>();
+            // The loop runs until bdy is used up; an identifier that resolves to an empty reference
+            // (e.g. a since-deleted document) is skipped. bdy is deferred, so each pass re-runs the
+            // conversion for the remaining items. Skip(1) moves past the identifier just looked up.
+            while (bdy.Any())
             {
-                final.Добавить(db.Documents.РеализацияТоваровУслуг.НайтиСсылку(bdy.FirstOrDefault()));
+                if (!db.ЭтоПустаяСсылка(db.Documents.РеализацияТоваровУслуг.НайтиСсылку(bdy.FirstOrDefault())))
+                    final.Add(db.Documents.РеализацияТоваровУслуг.НайтиСсылку(bdy.FirstOrDefault()));
                 bdy = bdy.Skip(1);
             }
 

@@ -29,7 +29,8 @@ namespace ZalveVio
 			instance.PoolCapacity = 10;
 			instance.PoolTimeout = 60;
 			instance.MaxConnections = 2;
-			db = instance.Connect(this.connectionString);
+			try { db = instance.Connect(this.connectionString); }
+			catch { if (System.Runtime.InteropServices.Marshal.IsComObject(instance)) System.Runtime.InteropServices.Marshal.ReleaseComObject(instance); throw; }
 		}
 
 		private string GetJournal(DateTime startJournalDate, DateTime endJouranalDate)

@@ -230,7 +230,7 @@ namespace ZalveVio {
                         stavkaNds.Ставка = "0%";
                         break;
 
-                    case "Без НДС":
+                    case "БезНДС":
                         stavkaNds.Ставка = "Без НДС";
                         break;
 

@@ -31,7 +31,8 @@ namespace ZalveVio
 
             // The connection is opened in the constructor, so a failed Connect throws here and no
             // instance is created.
-            this.db = this.instance.Connect(this.connectionString);
+            try { this.db = this.instance.Connect(this.connectionString); }
+            catch { if (System.Runtime.InteropServices.Marshal.IsComObject(this.instance)) System.Runtime.InteropServices.Marshal.ReleaseComObject(this.instance); throw; }
             this.confVersion = this.db.Метаданные.Версия;
         }
 
@@ -44,9 +45,9 @@ namespace ZalveVio
         private string GetJournal(DateTime startJournalDate, DateTime endJouranalDate)
         {
             var outName = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "EvntLog");
-            // The "hh" format gives a 12-hour clock, so 01:00 and 13:00 on the same end date
-            // produce the same file name, and a later export overwrites the earlier file.
-            var outFileName = Path.Combine(outName, endJouranalDate.ToString("yyyyMMddhhmmss") + ".xml");
+            // The file is named by the end date to the second (24-hour clock), so only two exports
+            // with the same end time share a name.
+            var outFileName = Path.Combine(outName, endJouranalDate.ToString("yyyyMMddHHmmss") + ".xml");
 
             if (!Directory.Exists(outName))
             {

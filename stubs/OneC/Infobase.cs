@@ -3,6 +3,7 @@
 // "Документ.РеализацияТоваровУслуг", ...), an array of objects. Each object has "Ссылка" (its unique identifier)
 // and its fields: a GUID text is a reference (all zeros: empty), "yyyy-MM-ddTHH:mm:ss" or "-3D"/"-1M" (days or
 // months from today) a date, an array a tabular section, a number a decimal; booleans and other strings as they are.
+// "Удален": true marks an object deleted after it was posted: the event log still lists it, nothing else finds it.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -51,28 +52,27 @@ namespace OneC
                 case "Структура": return new Структура();
                 case "Массив": return new Массив();
                 case "Запрос": return new Запрос(this, (string)args[0]);
-                case "УникальныйИдентификатор": return new Guid((string)args[0]);
-                case "XMLСтрока": return XMLСтрока(args[0]);
+                case "УникальныйИдентификатор": return new УникальныйИдентификатор(new Guid((string)args[0]));
             }
             throw new ArgumentException("Тип не определен (" + type + ")");
         }
 
         public string XMLСтрока(object value) { return Convert.ToString(value, CultureInfo.InvariantCulture); }
 
-        public Guid УникальныйИдентификатор(Объект reference) { return reference.Id; }
+        public УникальныйИдентификатор УникальныйИдентификатор(Объект reference) { return reference.УникальныйИдентификатор(); }
 
         public bool ЭтоПустаяСсылка(Объект reference) { return reference.Id == Guid.Empty; }
 
         public Guid НомерИзGUID(string id) { return new Guid(id); }
 
-        /// <summary>Writes the event log of the period: one posting event per posted document of the given types.</summary>
+        /// <summary>Writes the event log of the period: one posting event per posted document of the given types, deleted ones too.</summary>
         public void ВыгрузитьЖурналРегистрации(string file, Структура filter)
         {
             XNamespace v8e = "http://v8.1c.ru/eventLog";
             var start = (DateTime)filter["ДатаНачала"];
             var end = (DateTime)filter["ДатаОкончания"];
-            var posted = ((Массив)filter["Событие"]).Contains("_$Data$_.Post")
-                ? Объекты(((Массив)filter["Метаданные"]).Cast<string>().ToArray()).Where(r => true.Equals(r.Поле("Проведен")))
+            var posted = ((Массив)filter["Событие"]).Cast<object>().Contains("_$Data$_.Post")
+                ? объекты.Values.Where(r => ((Массив)filter["Метаданные"]).Cast<string>().Contains(r.Тип) && true.Equals(r.Поле("Проведен")))
                 : Enumerable.Empty<Объект>();
             new XElement(v8e + "EventLog", new XAttribute(XNamespace.Xmlns + "v8e", v8e),
                 from r in posted
@@ -87,12 +87,12 @@ namespace OneC
 
         internal string Тип(string type) { return объекты.Values.Any(r => r.Тип == type) ? type : null; }
 
-        internal IEnumerable<Объект> Объекты(params string[] types) { return объекты.Values.Where(r => types.Contains(r.Тип)); }
+        internal IEnumerable<Объект> Объекты(params string[] types) { return объекты.Values.Where(r => types.Contains(r.Тип) && !r.Удален); }
 
         internal Объект Ссылка(string type, Guid id)
         {
             Объект o;
-            return объекты.TryGetValue(id, out o) && (type == null || o.Тип == type) ? o : new Объект(this, type, new Dictionary<string, object>());
+            return объекты.TryGetValue(id, out o) && !o.Удален && (type == null || o.Тип == type) ? o : new Объект(this, type, new Dictionary<string, object>());
         }
 
         /// <summary>A field's value as 1C gives it: references, dates, numbers, tabular sections.</summary>

@@ -1,5 +1,5 @@
 // Stand-in for 1C:Enterprise: the objects its infobase hands out (references and rows, managers, Структура,
-// Массив, Запрос and its selection), answering by the names 1C gives them.
+// Массив, УникальныйИдентификатор, Запрос and its selection), answering by the names 1C gives them.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -26,10 +26,11 @@ namespace OneC
 
         internal string Тип { get; private set; }
         internal Guid Id { get; private set; }
+        internal bool Удален { get { return true.Equals(Поле("Удален")); } }
 
         public Объект Ссылка { get { return this; } }
 
-        public Guid УникальныйИдентификатор() { return Id; }
+        public УникальныйИдентификатор УникальныйИдентификатор() { return new УникальныйИдентификатор(Id); }
 
         internal object Поле(string name)
         {
@@ -65,7 +66,7 @@ namespace OneC
 
         internal МенеджерДокументов(ИнформационнаяБаза db, string type) { this.db = db; this.type = type; }
 
-        public Объект ПолучитьСсылку(Guid id) { return db.Ссылка(type, id); }
+        public Объект ПолучитьСсылку(УникальныйИдентификатор id) { return db.Ссылка(type, id.Id); }
 
         public Объект НайтиСсылку(object id) { return db.Ссылка(type, id == null ? Guid.Empty : (Guid)id); }
     }
@@ -75,9 +76,20 @@ namespace OneC
         public void Вставить(string key, object value) { this[key] = value; }
     }
 
-    public class Массив : List<object>
+    /// <summary>A 1C value, not a .NET Guid: its text is had through XMLСтрока.</summary>
+    public class УникальныйИдентификатор
     {
-        public void Добавить(object value) { Add(value); }
+        internal УникальныйИдентификатор(Guid id) { Id = id; }
+        internal Guid Id { get; private set; }
+        public override string ToString() { return Id.ToString(); }
+    }
+
+    /// <summary>Enumerable as a COM collection is (IEnumerable), not a generic list.</summary>
+    public class Массив : IEnumerable
+    {
+        readonly List<object> items = new List<object>();
+        public void Добавить(object value) { items.Add(value); }
+        public IEnumerator GetEnumerator() { return items.GetEnumerator(); }
     }
 
     /// <summary>Runs the query language's subset the connectors use: ИЗ one table, conditions Поле = True / Поле >= &amp;Параметр, УПОРЯДОЧИТЬ ПО one field.</summary>

@@ -72,11 +72,25 @@ namespace ZalveVio.Tests
         }
 
         [Fact]
+        public void DocumentsByPeriodIn77GoPastADeletedOne()
+        {
+            Assert.Equal(new[] { "0001", "0002" }, Numbers(Connect("77", "ut11.json").GetDocumentsByPeriod(DateTime.Today.AddMonths(-4), DateTime.Now)));
+        }
+
+        [Fact]
         public void MissingFieldIsNamedBy82()
         {
             var connector = Connect("82", "ut10.json");
             var error = Assert.Throws<Exception>(() => connector.GetCommerceML(connector.GetDocumentById("da000000-0000-0000-0000-000000000003")));
             Assert.Equal("Ошибка получения данных покупателя", error.Message);
+        }
+
+        [Fact]
+        public void NoVatRateIsNamedBy82()
+        {
+            var connector = Connect("82", "ut11.json");
+            var document = (Документ)connector.GetCommerceML(connector.GetDocumentById("da000000-0000-0000-0000-000000000004")).Items[0];
+            Assert.Equal("Без НДС", document.Товары[0].СтавкиНалогов[0].Ставка);
         }
     }
 }
