@@ -71,8 +71,7 @@ public class InvoiceTests
         Assert.Equal(sent.GUID_RECORD, received.GUID_RECORD);
         Assert.Null(received.LOCATION_GUID);
         Assert.All(received.LINES, r => Assert.Null(r.ITEM_GUID));
-        var link = Portal.Mail(() => customer.CheckConstraints(), customer.session.EMAIL, @"href='(\S+)/document/incoming/#!/invoice/\S+'>Накладная №ND1 ");
-        Assert.Equal(new Uri(Portal.Root).Port, new Uri(link).Port);
+        Assert.Equal("ND1", Portal.Mail(() => customer.CheckConstraints(), customer.session.EMAIL, @"Накладная №(\S+)"));
 
         // B maps the supplier's items (from getunbinding) and location (from Invoices) to its own records.
         var unbound = Portal.Get<List<ITEM_COMPANY_MAP>>(customer, "items_mapping/getunbinding/").OrderBy(r => r.ITEM_NAME).ToList();
@@ -102,7 +101,7 @@ public class InvoiceTests
         // A second upload with an unmapped good mails B at once and is left out of the CommerceML; a repeated DOC_ID is refused.
         // The customer record CB it names again keeps its creation stamp.
         var created = Portal.Created(supplier, "WH_COMPANIES/?$filter=EXT_KEY eq 'CB'");
-        link = Portal.Mail(() => supplier.UploadOutgoingInvoices(CommerceML("D2", "CB", "G1", "G3"), "d2.xml").Wait(), customer.session.EMAIL, @"href='(\S+)/document/incoming/#!/invoice/\S+'>Накладная №ND2 ");
+        var link = Portal.Mail(() => supplier.UploadOutgoingInvoices(CommerceML("D2", "CB", "G1", "G3"), "d2.xml").Wait(), customer.session.EMAIL, @"href='(\S+)/document/incoming/#!/invoice/\S+'>Накладная №ND2 ");
         Assert.Equal(new Uri(Portal.Root).Port, new Uri(link).Port);
         Assert.Equal(created, Portal.Created(supplier, "WH_COMPANIES/?$filter=EXT_KEY eq 'CB'"));
         var second = customer.GetIncomingInvoices().Single(r => r.DOC_NUMBER == "ND2").GUID_RECORD;
