@@ -67,5 +67,33 @@ namespace CommerceML.Tests
             Assert.Equal(6.41m, t.Налоги.Single().Сумма);
             Assert.Equal("НДС 6.41", d.Налоги.Single().Наименование + " " + d.Налоги.Single().Сумма.ToString(System.Globalization.CultureInfo.InvariantCulture));
         }
+
+        // Documents shaped as the schema has them: repeated elements with no wrapper of their own.
+        static КоммерческаяИнформация Read(string items)
+        {
+            var xml = "<КоммерческаяИнформация ВерсияСхемы=\"2.05\" ДатаФормирования=\"2024-03-15T00:00:00\">" + items + "</КоммерческаяИнформация>";
+            return (КоммерческаяИнформация)new XmlSerializer(typeof(КоммерческаяИнформация)).Deserialize(new StringReader(xml));
+        }
+
+        [Fact]
+        public void CounterpartyBankAccountsAreRead()
+        {
+            var info = Read("<Документ><Ид>doc-1</Ид><Контрагенты><Контрагент><Ид>client-1</Ид><Наименование>Покупатель</Наименование>" +
+                "<РасчетныеСчета><РасчетныйСчет><НомерСчета>40702810000000000001</НомерСчета>" +
+                "<Банк><Наименование>Банк</Наименование><БИК>044525225</БИК></Банк></РасчетныйСчет></РасчетныеСчета>" +
+                "<Роль>Покупатель</Роль></Контрагент></Контрагенты></Документ>");
+            var party = ((Документ)info.Items.Single()).Контрагенты.Single();
+            var account = Assert.Single(((CommerceML.version205.КонтрагентРасчетныеСчета)party.Items.Single()).РасчетныйСчет);
+            Assert.Equal("40702810000000000001 Банк 044525225", account.НомерСчета + " " + account.Банк.Наименование + " " + account.Банк.Item);
+        }
+
+        [Fact]
+        public void ProductPicturesAreRead()
+        {
+            var info = Read("<Каталог><Ид>cat-1</Ид><ИдКлассификатора>cls-1</ИдКлассификатора><Наименование>Каталог</Наименование><Товары>" +
+                "<Товар><Ид>item-1</Ид><Наименование>Гвозди</Наименование><Картинка>import_files/1.jpg</Картинка><Картинка>import_files/2.jpg</Картинка></Товар>" +
+                "</Товары></Каталог>");
+            Assert.Equal(new[] { "import_files/1.jpg", "import_files/2.jpg" }, ((Каталог)info.Items.Single()).Товары.Single().Картинка);
+        }
     }
 }

@@ -463,6 +463,7 @@ namespace CommerceML.Version205 {
         private ЗначениеРеквизита[] дополнительныеЗначенияРеквизитовField;
 
         /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
         public string ИдКаталога {
             get {
                 return this.идКаталогаField;
@@ -473,6 +474,7 @@ namespace CommerceML.Version205 {
         }
         
         /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
         public string ИдКлассификатора {
             get {
                 return this.идКлассификатораField;
@@ -483,6 +485,7 @@ namespace CommerceML.Version205 {
         }
         
         /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
         public decimal ЦенаЗаЕдиницу {
             get {
                 return this.ценаЗаЕдиницуField;
@@ -504,6 +507,7 @@ namespace CommerceML.Version205 {
         }
         
         /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=3)]
         public decimal Количество {
             get {
                 return this.количествоField;
@@ -525,6 +529,7 @@ namespace CommerceML.Version205 {
         }
         
         /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=4)]
         public decimal Сумма {
             get {
                 return this.суммаField;
@@ -546,6 +551,7 @@ namespace CommerceML.Version205 {
         }
         
         /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=5)]
         public string Единица {
             get {
                 return this.единицаField;
@@ -556,6 +562,7 @@ namespace CommerceML.Version205 {
         }
         
         /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=6)]
         public string Коэффициент {
             get {
                 return this.коэффициентField;
@@ -567,6 +574,7 @@ namespace CommerceML.Version205 {
         
         /// <remarks/>
         [System.Xml.Serialization.XmlArrayItemAttribute(IsNullable=false)]
+        [System.Xml.Serialization.XmlArrayAttribute(Order=7)]
         public ЗначениеРеквизита[] ДополнительныеДанные {
             get {
                 return this.дополнительныеДанныеField;
@@ -577,6 +585,7 @@ namespace CommerceML.Version205 {
         }
         
         /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=8)]
         public string СтранаПроисхождения {
             get {
                 return this.странаПроисхожденияField;
@@ -587,6 +596,7 @@ namespace CommerceML.Version205 {
         }
         
         /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=9)]
         public string ГТД {
             get {
                 return this.гТДField;
@@ -598,6 +608,7 @@ namespace CommerceML.Version205 {
         
         /// <remarks/>
         [System.Xml.Serialization.XmlArrayItemAttribute("Налог", IsNullable=false)]
+        [System.Xml.Serialization.XmlArrayAttribute(Order=10)]
         public ДокументТоварНалог[] Налоги {
             get {
                 return this.налогиField;
@@ -609,6 +620,7 @@ namespace CommerceML.Version205 {
         
         /// <remarks/>
         [System.Xml.Serialization.XmlArrayItemAttribute("Скидка", IsNullable=false)]
+        [System.Xml.Serialization.XmlArrayAttribute(Order=11)]
         public ДокументТоварСкидка[] Скидки {
             get {
                 return this.скидкиField;
@@ -620,6 +632,7 @@ namespace CommerceML.Version205 {
         
         /// <remarks/>
         [System.Xml.Serialization.XmlArrayItemAttribute(IsNullable=false)]
+        [System.Xml.Serialization.XmlArrayAttribute(Order=12)]
         public ДопРасход[] ДопРасходы {
             get {
                 return this.допРасходыField;
@@ -631,6 +644,7 @@ namespace CommerceML.Version205 {
         
         /// <remarks/>
         [System.Xml.Serialization.XmlArrayItemAttribute(IsNullable=false)]
+        [System.Xml.Serialization.XmlArrayAttribute(Order=13)]
         public ЗначениеРеквизита[] ДополнительныеЗначенияРеквизитов {
             get {
                 return this.дополнительныеЗначенияРеквизитовField;
@@ -1040,6 +1054,7 @@ namespace CommerceML.Version205 {
         
         /// <remarks/>
         [System.Xml.Serialization.XmlArrayItemAttribute(IsNullable=false)]
+        [System.Xml.Serialization.XmlArrayAttribute(Order=0)]
         public Цена[] Цены {
             get {
                 return this.ценыField;
@@ -1050,6 +1065,7 @@ namespace CommerceML.Version205 {
         }
         
         /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
         public decimal Количество {
             get {
                 return this.количествоField;

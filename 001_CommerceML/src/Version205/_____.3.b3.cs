@@ -75,6 +75,7 @@ namespace CommerceML.Version205 {
             this.базоваяЕдиницаField = new ТоварБазоваяЕдиница();
         }
         
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=0)]
         public string Ид {
             get {
                 return this.идField;
@@ -84,6 +85,7 @@ namespace CommerceML.Version205 {
             }
         }
         
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=1)]
         public string Штрихкод {
             get {
                 return this.штрихкодField;
@@ -93,6 +95,7 @@ namespace CommerceML.Version205 {
             }
         }
         
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=2)]
         public string Артикул {
             get {
                 return this.артикулField;
@@ -102,6 +105,7 @@ namespace CommerceML.Version205 {
             }
         }
         
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=3)]
         public string Наименование {
             get {
                 return this.наименованиеField;
@@ -111,6 +115,7 @@ namespace CommerceML.Version205 {
             }
         }
         
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=4)]
         public ТоварБазоваяЕдиница БазоваяЕдиница {
             get {
                 return this.базоваяЕдиницаField;
@@ -120,6 +125,7 @@ namespace CommerceML.Version205 {
             }
         }
         
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=5)]
         public string ИдТовараУКонтрагента {
             get {
                 return this.идТовараУКонтрагентаField;
@@ -135,7 +141,7 @@ namespace CommerceML.Version205 {
         /// among the ordered members.
         /// </summary>
         [System.Xml.Serialization.XmlArrayItemAttribute("Ид", Form=System.Xml.Schema.XmlSchemaForm.Unqualified, IsNullable=false)]
-        [System.Xml.Serialization.XmlArrayAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        [System.Xml.Serialization.XmlArrayAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=6)]
         public System.Collections.Generic.List<string> Группы {
             get {
                 return this.группыField;
@@ -145,6 +151,7 @@ namespace CommerceML.Version205 {
             }
         }
         
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=7)]
         public string Описание {
             get {
                 return this.описаниеField;
@@ -155,9 +162,9 @@ namespace CommerceML.Version205 {
         }
         
         /// <summary>
-        /// With no array attributes this list is written as a Картинка wrapper whose items are
-        /// elements named "string", the serializer's default for string items.
+        /// Each picture is written as its own Картинка element, with no wrapper.
         /// </summary>
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=8)]
         public System.Collections.Generic.List<string> Картинка {
             get {
                 return this.картинкаField;
@@ -167,6 +174,7 @@ namespace CommerceML.Version205 {
             }
         }
         
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=9)]
         public string Страна {
             get {
                 return this.странаField;
@@ -176,6 +184,7 @@ namespace CommerceML.Version205 {
             }
         }
         
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=10)]
         public string ТорговаяМарка {
             get {
                 return this.торговаяМаркаField;
@@ -185,6 +194,7 @@ namespace CommerceML.Version205 {
             }
         }
         
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=11)]
         public Контрагент ВладелецТорговойМарки {
             get {
                 return this.владелецТорговойМаркиField;
@@ -194,6 +204,7 @@ namespace CommerceML.Version205 {
             }
         }
         
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=12)]
         public Контрагент Изготовитель {
             get {
                 return this.изготовительField;
@@ -208,7 +219,7 @@ namespace CommerceML.Version205 {
         /// written.
         /// </summary>
         [System.Xml.Serialization.XmlArrayItemAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, IsNullable=false)]
-        [System.Xml.Serialization.XmlArrayAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        [System.Xml.Serialization.XmlArrayAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=13)]
         public System.Collections.Generic.List<ЗначенияСвойства> ЗначенияСвойств {
             get {
                 return this.значенияСвойствField;
@@ -222,7 +233,7 @@ namespace CommerceML.Version205 {
         /// Each rate becomes a СтавкаНалога element inside СтавкиНалогов.
         /// </summary>
         [System.Xml.Serialization.XmlArrayItemAttribute("СтавкаНалога", Form=System.Xml.Schema.XmlSchemaForm.Unqualified, IsNullable=false)]
-        [System.Xml.Serialization.XmlArrayAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        [System.Xml.Serialization.XmlArrayAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=14)]
         public ТоварСтавкаНалога[] СтавкиНалогов {
             get {
                 return this.ставкиНалоговField;
@@ -233,7 +244,7 @@ namespace CommerceML.Version205 {
         }
         
         [System.Xml.Serialization.XmlArrayItemAttribute("Акциз", Form=System.Xml.Schema.XmlSchemaForm.Unqualified, IsNullable=false)]
-        [System.Xml.Serialization.XmlArrayAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        [System.Xml.Serialization.XmlArrayAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=15)]
         public System.Collections.Generic.List<ТоварАкциз> Акцизы {
             get {
                 return this.акцизыField;
@@ -248,7 +259,7 @@ namespace CommerceML.Version205 {
         /// further. Writing stops at the parts' own lists, which start empty.
         /// </summary>
         [System.Xml.Serialization.XmlArrayItemAttribute("Комплектующее", Form=System.Xml.Schema.XmlSchemaForm.Unqualified, IsNullable=false)]
-        [System.Xml.Serialization.XmlArrayAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        [System.Xml.Serialization.XmlArrayAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=16)]
         public System.Collections.Generic.List<ТоварКомплектующее> Комплектующие {
             get {
                 return this.комплектующиеField;
@@ -262,7 +273,7 @@ namespace CommerceML.Version205 {
         /// Analogues are also full Товар objects, written as Аналог elements.
         /// </summary>
         [System.Xml.Serialization.XmlArrayItemAttribute("Аналог", Form=System.Xml.Schema.XmlSchemaForm.Unqualified, IsNullable=false)]
-        [System.Xml.Serialization.XmlArrayAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        [System.Xml.Serialization.XmlArrayAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=17)]
         public System.Collections.Generic.List<ТоварАналог> Аналоги {
             get {
                 return this.аналогиField;
@@ -273,7 +284,7 @@ namespace CommerceML.Version205 {
         }
         
         [System.Xml.Serialization.XmlArrayItemAttribute("ХарактеристикаТовара", Form=System.Xml.Schema.XmlSchemaForm.Unqualified, IsNullable=false)]
-        [System.Xml.Serialization.XmlArrayAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        [System.Xml.Serialization.XmlArrayAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=18)]
         public System.Collections.Generic.List<ХарактеристикиТовараХарактеристикаТовара> ХарактеристикиТовара {
             get {
                 return this.характеристикиТовараField;
@@ -284,7 +295,7 @@ namespace CommerceML.Version205 {
         }
         
         [System.Xml.Serialization.XmlArrayItemAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, IsNullable=false)]
-        [System.Xml.Serialization.XmlArrayAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        [System.Xml.Serialization.XmlArrayAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=19)]
         public ЗначениеРеквизита[] ЗначенияРеквизитов {
             get {
                 return this.значенияРеквизитовField;
@@ -298,6 +309,7 @@ namespace CommerceML.Version205 {
         /// The value is written only when СтатусSpecified is true. Setting Статус alone leaves it
         /// out of the output.
         /// </summary>
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=20)]
         public СтатусТип Статус {
             get {
                 return this.статусField;
@@ -408,6 +420,7 @@ namespace CommerceML.Version205 {
             this.дополнительныеДанныеField = new ЗначениеРеквизита[0];
         }
         
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=0)]
         public string Единица {
             get {
                 return this.единицаField;
@@ -421,6 +434,7 @@ namespace CommerceML.Version205 {
         /// Kept as the raw text. Nothing checks or parses the number on read, so any conversion is
         /// up to the caller.
         /// </summary>
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=1)]
         public string Коэффициент {
             get {
                 return this.коэффициентField;
@@ -431,7 +445,7 @@ namespace CommerceML.Version205 {
         }
         
         [System.Xml.Serialization.XmlArrayItemAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, IsNullable=false)]
-        [System.Xml.Serialization.XmlArrayAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        [System.Xml.Serialization.XmlArrayAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=2)]
         public ЗначениеРеквизита[] ДополнительныеДанные {
             get {
                 return this.дополнительныеДанныеField;
@@ -526,6 +540,7 @@ namespace CommerceML.Version205 {
         
         private decimal количествоField;
         
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=0)]
         public string ИдКаталога {
             get {
                 return this.идКаталогаField;
@@ -535,6 +550,7 @@ namespace CommerceML.Version205 {
             }
         }
         
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=1)]
         public string ИдКлассификатора {
             get {
                 return this.идКлассификатораField;
@@ -547,6 +563,7 @@ namespace CommerceML.Version205 {
         /// <summary>
         /// Always written, as 0 when unset, because no Specified flag exists for it.
         /// </summary>
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=2)]
         public decimal Количество {
             get {
                 return this.количествоField;
@@ -566,6 +583,7 @@ namespace CommerceML.Version205 {
         
         private string идКлассификатораField;
         
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=0)]
         public string ИдКаталога {
             get {
                 return this.идКаталогаField;
@@ -575,6 +593,7 @@ namespace CommerceML.Version205 {
             }
         }
         
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=1)]
         public string ИдКлассификатора {
             get {
                 return this.идКлассификатораField;

@@ -24,6 +24,7 @@ namespace CommerceML.Version205 {
             this.свойстваField = new System.Collections.Generic.List<Свойство>();
         }
         
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=0)]
         public string Ид {
             get {
                 return this.идField;
@@ -33,6 +34,7 @@ namespace CommerceML.Version205 {
             }
         }
         
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=1)]
         public string Наименование {
             get {
                 return this.наименованиеField;
@@ -42,6 +44,7 @@ namespace CommerceML.Version205 {
             }
         }
         
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=2)]
         public string Описание {
             get {
                 return this.описаниеField;
@@ -55,7 +58,7 @@ namespace CommerceML.Version205 {
         /// Property definitions attached to this group.
         /// </summary>
         [System.Xml.Serialization.XmlArrayItemAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, IsNullable=false)]
-        [System.Xml.Serialization.XmlArrayAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        [System.Xml.Serialization.XmlArrayAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=3)]
         public System.Collections.Generic.List<Свойство> Свойства {
             get {
                 return this.свойстваField;
@@ -69,7 +72,7 @@ namespace CommerceML.Version205 {
         /// Child groups. Their depth is limited only by the input.
         /// </summary>
         [System.Xml.Serialization.XmlArrayItemAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, IsNullable=false)]
-        [System.Xml.Serialization.XmlArrayAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        [System.Xml.Serialization.XmlArrayAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=4)]
         public System.Collections.Generic.List<Группа> Группы {
             get {
                 return this.группыField;

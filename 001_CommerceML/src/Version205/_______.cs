@@ -22,6 +22,7 @@ namespace CommerceML.version205 {
             товарыField = new List<Товар>();
             владелецField = new Контрагент();
         }
+        [XmlElement(Order = 0)]
         public string Ид {
             get {
                 return this.идField;
@@ -31,6 +32,7 @@ namespace CommerceML.version205 {
             }
         }
 
+        [XmlElement(Order = 1)]
         public string ИдКлассификатора {
             get {
                 return this.идКлассификатораField;
@@ -40,6 +42,7 @@ namespace CommerceML.version205 {
             }
         }
 
+        [XmlElement(Order = 2)]
         public string Наименование {
             get {
                 return this.наименованиеField;
@@ -49,6 +52,7 @@ namespace CommerceML.version205 {
             }
         }
 
+        [XmlElement(Order = 3)]
         public Контрагент Владелец {
             get {
                 return this.владелецField;
@@ -69,6 +73,7 @@ namespace CommerceML.version205 {
             }
         }
 
+        [XmlElement(Order = 5)]
         public string Описание {
             get {
                 return this.описаниеField;
@@ -80,8 +85,9 @@ namespace CommerceML.version205 {
 
         /// <summary>
         /// A bool is written only while СодержитТолькоИзмененияSpecified is true. Otherwise the
-        /// attribute or element is absent and false is not sent.
+        /// attribute is absent and false is not sent.
         /// </summary>
+        [XmlAttributeAttribute()]
         public bool СодержитТолькоИзменения {
             get {
                 return this.содержитТолькоИзмененияField;

@@ -41,6 +41,7 @@ namespace CommerceML.version205 {
             налогиField = new List<ДокументНалог>();
             контрагентыField = new List<ДокументКонтрагент>();
         }
+        [XmlElement(Order = 0)]
         public string Ид {
             get {
                 return идField;
@@ -50,6 +51,7 @@ namespace CommerceML.version205 {
             }
         }
 
+        [XmlElement(Order = 1)]
         public string Номер {
             get {
                 return номерField;
@@ -63,6 +65,7 @@ namespace CommerceML.version205 {
         /// Always written, with no Specified flag. A document with no date set carries
         /// DateTime.MinValue.
         /// </summary>
+        [XmlElement(Order = 2)]
         public DateTime Дата {
             get {
                 return датаField;
@@ -72,6 +75,7 @@ namespace CommerceML.version205 {
             }
         }
 
+        [XmlElement(Order = 3)]
         public ХозОперацияТип ХозОперация {
             get {
                 return хозОперацияField;
@@ -81,6 +85,7 @@ namespace CommerceML.version205 {
             }
         }
 
+        [XmlElement(Order = 4)]
         public РольТип Роль {
             get {
                 return рольField;
@@ -90,6 +95,7 @@ namespace CommerceML.version205 {
             }
         }
 
+        [XmlElement(Order = 5)]
         public string Валюта {
             get {
                 return валютаField;
@@ -103,6 +109,7 @@ namespace CommerceML.version205 {
         /// Kept as text, so the value is passed through as it appears in the XML and is never
         /// parsed here.
         /// </summary>
+        [XmlElement(Order = 6)]
         public string Курс {
             get {
                 return курсField;
@@ -112,6 +119,7 @@ namespace CommerceML.version205 {
             }
         }
 
+        [XmlElement(Order = 7)]
         public decimal Сумма {
             get {
                 return суммаField;
@@ -136,6 +144,7 @@ namespace CommerceML.version205 {
         /// Written only while ВремяSpecified is true. Assigning a time alone leaves it out of the
         /// output.
         /// </summary>
+        [XmlElement(Order = 9)]
         public DateTime Время {
             get {
                 return времяField;
@@ -162,6 +171,7 @@ namespace CommerceML.version205 {
         /// <summary>
         /// Same rule as Время: the payment date is emitted only when СрокПлатежаSpecified is true.
         /// </summary>
+        [XmlElement(Order = 10)]
         public DateTime СрокПлатежа {
             get {
                 return срокПлатежаField;
@@ -181,6 +191,7 @@ namespace CommerceML.version205 {
             }
         }
 
+        [XmlElement(Order = 11)]
         public string Комментарий {
             get {
                 return комментарийField;
@@ -353,6 +364,7 @@ namespace CommerceML.version205 {
             налогиField = new List<ДокументТоварНалог>();
             дополнительныеДанныеField = new List<ЗначениеРеквизита>();
         }
+        [XmlElement(Order = 0)]
         public string ИдКаталога {
             get {
                 return this.идКаталогаField;
@@ -362,6 +374,7 @@ namespace CommerceML.version205 {
             }
         }
 
+        [XmlElement(Order = 1)]
         public string ИдКлассификатора {
             get {
                 return this.идКлассификатораField;
@@ -375,6 +388,7 @@ namespace CommerceML.version205 {
         /// Emitted only when ЦенаЗаЕдиницуSpecified is true. A price of 0 with the flag set is
         /// written as 0.
         /// </summary>
+        [XmlElement(Order = 2)]
         public decimal ЦенаЗаЕдиницу {
             get {
                 return this.ценаЗаЕдиницуField;
@@ -397,6 +411,7 @@ namespace CommerceML.version205 {
         /// <summary>
         /// Emitted only when КоличествоSpecified is true.
         /// </summary>
+        [XmlElement(Order = 3)]
         public decimal Количество {
             get {
                 return this.количествоField;
@@ -420,6 +435,7 @@ namespace CommerceML.version205 {
         /// Emitted only when СуммаSpecified is true. It is stored as given and never derived from
         /// the other fields.
         /// </summary>
+        [XmlElement(Order = 4)]
         public decimal Сумма {
             get {
                 return this.суммаField;
@@ -439,6 +455,7 @@ namespace CommerceML.version205 {
             }
         }
 
+        [XmlElement(Order = 5)]
         public string Единица {
             get {
                 return this.единицаField;
@@ -451,6 +468,7 @@ namespace CommerceML.version205 {
         /// <summary>
         /// Text, kept as read and never parsed.
         /// </summary>
+        [XmlElement(Order = 6)]
         public string Коэффициент {
             get {
                 return this.коэффициентField;
@@ -471,6 +489,7 @@ namespace CommerceML.version205 {
             }
         }
 
+        [XmlElement(Order = 8)]
         public string СтранаПроисхождения {
             get {
                 return this.странаПроисхожденияField;
@@ -480,6 +499,7 @@ namespace CommerceML.version205 {
             }
         }
 
+        [XmlElement(Order = 9)]
         public string ГТД {
             get {
                 return this.гТДField;

@@ -25,6 +25,7 @@ namespace CommerceML.version205 {
             контактыField = new List<КонтактнаяИнформацияКонтакт>();
             адресField = new БанкАдрес();
         }
+        [XmlElement(Order = 0)]
         public string СчетКорреспондентский {
             get {
                 return счетКорреспондентскийField;
@@ -34,6 +35,7 @@ namespace CommerceML.version205 {
             }
         }
 
+        [XmlElement(Order = 1)]
         public string Наименование {
             get {
                 return наименованиеField;
@@ -43,6 +45,7 @@ namespace CommerceML.version205 {
             }
         }
 
+        [XmlElement(Order = 2)]
         public БанкАдрес Адрес {
             get {
                 return адресField;
@@ -52,7 +55,7 @@ namespace CommerceML.version205 {
             }
         }
 
-        [XmlArray]
+        [XmlArray(Order = 3)]
         [XmlArrayItem("Контакт", IsNullable = false)]
         public List<КонтактнаяИнформацияКонтакт> Контакты {
             get {
@@ -67,8 +70,8 @@ namespace CommerceML.version205 {
         /// The element name written for Item comes from ItemElementName, not from the property
         /// name. Set both together, or the value is written under the wrong element.
         /// </summary>
-        [XmlElement("БИК", typeof(string))]
-        [XmlElement("SWIFT", typeof(string))]
+        [XmlElement("БИК", typeof(string), Order = 4)]
+        [XmlElement("SWIFT", typeof(string), Order = 4)]
         [XmlChoiceIdentifier("ItemElementName")]
         public string Item {
             get {
@@ -156,6 +159,7 @@ namespace CommerceML.version205 {
         public КонтрагентРасчетныеСчета() {
             расчетныйСчетField = new List<РасчетныйСчет>();
         }
+        [XmlElement("РасчетныйСчет")]
         public List<РасчетныйСчет> РасчетныйСчет {
             get {
                 return расчетныйСчетField;

@@ -37,6 +37,7 @@ namespace CommerceML.version205 {
             типыЦенField = new ПакетПредложенийТипыЦен();
             владелецField = new Контрагент();
         }
+        [XmlElement(Order = 0)]
         public string Ид {
             get {
                 return this.идField;
@@ -46,6 +47,7 @@ namespace CommerceML.version205 {
             }
         }
 
+        [XmlElement(Order = 1)]
         public string Наименование {
             get {
                 return this.наименованиеField;
@@ -55,6 +57,7 @@ namespace CommerceML.version205 {
             }
         }
 
+        [XmlElement(Order = 2)]
         public string ИдКаталога {
             get {
                 return this.идКаталогаField;
@@ -64,6 +67,7 @@ namespace CommerceML.version205 {
             }
         }
 
+        [XmlElement(Order = 3)]
         public string ИдКлассификатора {
             get {
                 return this.идКлассификатораField;
@@ -77,6 +81,7 @@ namespace CommerceML.version205 {
         /// Both validity bounds are optional through their Specified flags. Either one can be
         /// absent, and there is no check that the start date is before the end date.
         /// </summary>
+        [XmlElement(Order = 4)]
         public DateTime ДействительноС {
             get {
                 return this.действительноСField;
@@ -96,6 +101,7 @@ namespace CommerceML.version205 {
             }
         }
 
+        [XmlElement(Order = 5)]
         public DateTime ДействительноДо {
             get {
                 return this.действительноДоField;
@@ -115,6 +121,7 @@ namespace CommerceML.version205 {
             }
         }
 
+        [XmlElement(Order = 6)]
         public string Описание {
             get {
                 return this.описаниеField;
@@ -124,6 +131,7 @@ namespace CommerceML.version205 {
             }
         }
 
+        [XmlElement(Order = 7)]
         public Контрагент Владелец {
             get {
                 return this.владелецField;
@@ -137,6 +145,7 @@ namespace CommerceML.version205 {
         /// Always present because of the constructor. An empty ТипЦены list still yields a ТипыЦен
         /// element.
         /// </summary>
+        [XmlElement(Order = 8)]
         public ПакетПредложенийТипыЦен ТипыЦен {
             get {
                 return this.типыЦенField;
@@ -174,6 +183,7 @@ namespace CommerceML.version205 {
         /// <summary>
         /// Written only while СодержитТолькоИзмененияSpecified is true.
         /// </summary>
+        [XmlAttributeAttribute()]
         public bool СодержитТолькоИзменения {
             get {
                 return this.содержитТолькоИзмененияField;
@@ -211,6 +221,7 @@ namespace CommerceML.version205 {
             }
         }
 
+        [XmlElement("ТипЦены")]
         public List<ТипЦены> ТипЦены {
             get {
                 return this.типЦеныField;
@@ -249,6 +260,7 @@ namespace CommerceML.version205 {
         /// Emitted only when КоличествоSpecified is true, so "no quantity" and "quantity 0" stay
         /// distinct.
         /// </summary>
+        [XmlElement(Order = 1)]
         public decimal Количество {
             get {
                 return this.количествоField;

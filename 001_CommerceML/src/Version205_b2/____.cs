@@ -33,6 +33,7 @@ namespace CommerceML.Version205_b2
             this.дополнительныеДанныеField = new System.Collections.Generic.List<ЗначениеРеквизита>();
         }
 
+        [System.Xml.Serialization.XmlElement(Order = 0)]
         public string Представление
         {
             get
@@ -45,6 +46,7 @@ namespace CommerceML.Version205_b2
             }
         }
 
+        [System.Xml.Serialization.XmlElement(Order = 1)]
         public string ИдТипаЦены
         {
             get
@@ -57,6 +59,7 @@ namespace CommerceML.Version205_b2
             }
         }
 
+        [System.Xml.Serialization.XmlElement(Order = 2)]
         public decimal ЦенаЗаЕдиницу
         {
             get
@@ -69,6 +72,7 @@ namespace CommerceML.Version205_b2
             }
         }
 
+        [System.Xml.Serialization.XmlElement(Order = 3)]
         public string Валюта
         {
             get
@@ -81,6 +85,7 @@ namespace CommerceML.Version205_b2
             }
         }
 
+        [System.Xml.Serialization.XmlElement(Order = 4)]
         public string Единица
         {
             get
@@ -96,6 +101,7 @@ namespace CommerceML.Version205_b2
         /// <summary>
         /// The unit coefficient is text, so it is passed through with no parsing.
         /// </summary>
+        [System.Xml.Serialization.XmlElement(Order = 5)]
         public string Коэффициент
         {
             get
@@ -129,6 +135,7 @@ namespace CommerceML.Version205_b2
         /// <summary>
         /// Written only when МинКоличествоSpecified is true.
         /// </summary>
+        [System.Xml.Serialization.XmlElement(Order = 7)]
         public decimal МинКоличество
         {
             get

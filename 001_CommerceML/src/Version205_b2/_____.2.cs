@@ -26,10 +26,10 @@ namespace CommerceML.Version205_b2
         }
 
         /// <summary>
-        /// Order 1 keeps the identifier first. The 100-102 values keep name, comment and address in
-        /// sequence.
+        /// Order 0 keeps the identifier first. The 1-3 values keep name, comment and address in
+        /// sequence, before the contacts (4).
         /// </summary>
-        [System.Xml.Serialization.XmlElement(Order = 1)]
+        [System.Xml.Serialization.XmlElement(Order = 0)]
         public string Ид
         {
             get
@@ -42,7 +42,7 @@ namespace CommerceML.Version205_b2
             }
         }
 
-        [System.Xml.Serialization.XmlElement(Order = 100)]
+        [System.Xml.Serialization.XmlElement(Order = 1)]
         public string Наименование
         {
             get
@@ -55,7 +55,7 @@ namespace CommerceML.Version205_b2
             }
         }
 
-        [System.Xml.Serialization.XmlElement(Order = 101)]
+        [System.Xml.Serialization.XmlElement(Order = 2)]
         public string Комментарий
         {
             get
@@ -68,7 +68,7 @@ namespace CommerceML.Version205_b2
             }
         }
 
-        [System.Xml.Serialization.XmlElement(Order = 102)]
+        [System.Xml.Serialization.XmlElement(Order = 3)]
         public Адрес Адрес
         {
             get

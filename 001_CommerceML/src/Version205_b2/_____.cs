@@ -42,9 +42,10 @@ namespace CommerceML.Version205_b2
         }
 
         /// <summary>
-        /// Default array mapping: an "АдресноеПоле" wrapper holding one element per field. Nothing
+        /// Each field is written as its own "АдресноеПоле" element, with no wrapper. Nothing
         /// checks for duplicate field types.
         /// </summary>
+        [System.Xml.Serialization.XmlElement("АдресноеПоле")]
         public System.Collections.Generic.List<АдресАдресноеПоле> АдресноеПоле
         {
             get

@@ -22,6 +22,7 @@ namespace CommerceML.Version205_b2
 		this.владелецField = new Контрагент();
 		}
 		
+		[System.Xml.Serialization.XmlElementAttribute(Order=0)]
 		public string Ид {
 			get {
 				return this.идField;
@@ -31,6 +32,7 @@ namespace CommerceML.Version205_b2
 			}
 		}
 		
+		[System.Xml.Serialization.XmlElementAttribute(Order=1)]
 		public string ИдКлассификатора {
 			get {
 				return this.идКлассификатораField;
@@ -41,9 +43,9 @@ namespace CommerceML.Version205_b2
 		}
 		
 		/// <summary>
-		/// Order=100 places the name after the other ordered members of this type.
+		/// Order=2 places the name after the two identifiers.
 		/// </summary>
-		[System.Xml.Serialization.XmlElementAttribute(Order=100)]
+		[System.Xml.Serialization.XmlElementAttribute(Order=2)]
 		public string Наименование {
 			get {
 				return this.наименованиеField;
@@ -53,6 +55,7 @@ namespace CommerceML.Version205_b2
 			}
 		}
 		
+		[System.Xml.Serialization.XmlElementAttribute(Order=3)]
 		public Контрагент Владелец {
 			get {
 				return this.владелецField;
@@ -73,6 +76,7 @@ namespace CommerceML.Version205_b2
 			}
 		}
 		
+		[System.Xml.Serialization.XmlElementAttribute(Order=5)]
 		public string Описание {
 			get {
 				return this.описаниеField;
@@ -82,6 +86,7 @@ namespace CommerceML.Version205_b2
 			}
 		}
 		
+		[System.Xml.Serialization.XmlAttributeAttribute()]
 		public bool СодержитТолькоИзменения {
 			get {
 				return this.содержитТолькоИзмененияField;

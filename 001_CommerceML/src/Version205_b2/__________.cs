@@ -33,8 +33,8 @@ namespace CommerceML.Version205_b2
         }
 
         /// <summary>
-        /// Order 1 keeps the identifier first. The 100-102 values keep name, comment and address in
-        /// that sequence.
+        /// Order 1 keeps the identifier first. The 2, 4 and 5 values keep name, comment and address in
+        /// that sequence, before the contacts (6) and representatives (7).
         /// </summary>
         [System.Xml.Serialization.XmlElement(Order = 1)]
         public string Ид
@@ -49,7 +49,7 @@ namespace CommerceML.Version205_b2
             }
         }
 
-        [System.Xml.Serialization.XmlElement(Order = 100)]
+        [System.Xml.Serialization.XmlElement(Order = 2)]
         public string Наименование
         {
             get
@@ -62,7 +62,7 @@ namespace CommerceML.Version205_b2
             }
         }
 
-        [System.Xml.Serialization.XmlElement(Order = 101)]
+        [System.Xml.Serialization.XmlElement(Order = 4)]
         public string Комментарий
         {
             get
@@ -75,7 +75,7 @@ namespace CommerceML.Version205_b2
             }
         }
 
-        [System.Xml.Serialization.XmlElement(Order = 102)]
+        [System.Xml.Serialization.XmlElement(Order = 5)]
         public Адрес Адрес
         {
             get

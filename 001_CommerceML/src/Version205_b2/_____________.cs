@@ -33,10 +33,9 @@ namespace CommerceML.Version205_b2
         }
 
         /// <summary>
-        /// Order 1 puts the identifier first. Order 100 on Наименование places the name after the
-        /// lower ordered members.
+        /// Order 0 puts the identifier first and Order 1 the name right after it.
         /// </summary>
-        [System.Xml.Serialization.XmlElement(Order = 1)]
+        [System.Xml.Serialization.XmlElement(Order = 0)]
         public string Ид
         {
             get
@@ -49,7 +48,7 @@ namespace CommerceML.Version205_b2
             }
         }
 
-        [System.Xml.Serialization.XmlElement(Order = 100)]
+        [System.Xml.Serialization.XmlElement(Order = 1)]
         public string Наименование
         {
             get
@@ -62,6 +61,7 @@ namespace CommerceML.Version205_b2
             }
         }
 
+        [System.Xml.Serialization.XmlElement(Order = 2)]
         public Контрагент Владелец
         {
             get
@@ -74,6 +74,7 @@ namespace CommerceML.Version205_b2
             }
         }
 
+        [System.Xml.Serialization.XmlElement(Order = 3)]
         public string Описание
         {
             get

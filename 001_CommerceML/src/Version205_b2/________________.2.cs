@@ -33,6 +33,7 @@ namespace CommerceML.Version205_b2
 		this.владелецField = new Контрагент();
 		}
 		
+		[System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=0)]
 		public string Ид {
 			get {
 				return this.идField;
@@ -42,6 +43,7 @@ namespace CommerceML.Version205_b2
 			}
 		}
 		
+		[System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=1)]
 		public string Наименование {
 			get {
 				return this.наименованиеField;
@@ -51,6 +53,7 @@ namespace CommerceML.Version205_b2
 			}
 		}
 		
+		[System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=2)]
 		public string ИдКаталога {
 			get {
 				return this.идКаталогаField;
@@ -60,6 +63,7 @@ namespace CommerceML.Version205_b2
 			}
 		}
 		
+		[System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=3)]
 		public string ИдКлассификатора {
 			get {
 				return this.идКлассификатораField;
@@ -69,6 +73,7 @@ namespace CommerceML.Version205_b2
 			}
 		}
 		
+		[System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=4)]
 		public System.DateTime ДействительноС {
 			get {
 				return this.действительноСField;
@@ -92,6 +97,7 @@ namespace CommerceML.Version205_b2
 			}
 		}
 		
+		[System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=5)]
 		public System.DateTime ДействительноДо {
 			get {
 				return this.действительноДоField;
@@ -114,6 +120,7 @@ namespace CommerceML.Version205_b2
 			}
 		}
 		
+		[System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=6)]
 		public string Описание {
 			get {
 				return this.описаниеField;
@@ -123,6 +130,7 @@ namespace CommerceML.Version205_b2
 			}
 		}
 		
+		[System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=7)]
 		public Контрагент Владелец {
 			get {
 				return this.владелецField;
@@ -132,6 +140,7 @@ namespace CommerceML.Version205_b2
 			}
 		}
 		
+		[System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=8)]
 		public ПакетПредложенийТипыЦен ТипыЦен {
 			get {
 				return this.типыЦенField;
@@ -166,6 +175,7 @@ namespace CommerceML.Version205_b2
 			}
 		}
 		
+		[System.Xml.Serialization.XmlAttributeAttribute()]
 		public bool СодержитТолькоИзменения {
 			get {
 				return this.содержитТолькоИзмененияField;

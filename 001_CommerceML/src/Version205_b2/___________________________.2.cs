@@ -27,6 +27,7 @@ namespace CommerceML.Version205_b2
 			}
 		}
 		
+		[System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=1)]
 		public decimal Количество {
 			get {
 				return this.количествоField;

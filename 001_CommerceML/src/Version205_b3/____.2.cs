@@ -26,6 +26,7 @@ namespace CommerceML.Version205_b3 {
             this.адресField = new БанкАдрес();
         }
         
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=0)]
         public string СчетКорреспондентский {
             get {
                 return this.счетКорреспондентскийField;
@@ -35,6 +36,7 @@ namespace CommerceML.Version205_b3 {
             }
         }
         
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=1)]
         public string Наименование {
             get {
                 return this.наименованиеField;
@@ -44,6 +46,7 @@ namespace CommerceML.Version205_b3 {
             }
         }
         
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=2)]
         public БанкАдрес Адрес {
             get {
                 return this.адресField;
@@ -71,6 +74,8 @@ namespace CommerceML.Version205_b3 {
         /// The element name for this string comes from ItemElementName, so the two must be set
         /// together. A value written under the enum's default member goes out under that name.
         /// </summary>
+        [System.Xml.Serialization.XmlElementAttribute("БИК", typeof(string), Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=4)]
+        [System.Xml.Serialization.XmlElementAttribute("SWIFT", typeof(string), Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=4)]
         [System.Xml.Serialization.XmlChoiceIdentifierAttribute("ItemElementName")]
         public string Item {
             get {

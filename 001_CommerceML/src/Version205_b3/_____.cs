@@ -35,6 +35,7 @@ namespace CommerceML.Version205_b3
 		/// <summary>
 		/// Address fields are written as repeated АдресноеПоле elements with no wrapper.
 		/// </summary>
+		[System.Xml.Serialization.XmlElementAttribute("АдресноеПоле")]
 		public System.Collections.Generic.List<АдресАдресноеПоле> АдресноеПоле {
 			get {
 				return this.адресноеПолеField;

@@ -56,6 +56,7 @@ namespace CommerceML.Version205_b3 {
             this.контрагентыField = new System.Collections.Generic.List<ДокументКонтрагент>();
         }
         
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=0)]
         public string Ид {
             get {
                 return this.идField;
@@ -65,6 +66,7 @@ namespace CommerceML.Version205_b3 {
             }
         }
         
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=1)]
         public string Номер {
             get {
                 return this.номерField;
@@ -78,6 +80,7 @@ namespace CommerceML.Version205_b3 {
         /// Always written, because it has no Specified flag. A document built without setting it
         /// carries DateTime.MinValue.
         /// </summary>
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=2)]
         public System.DateTime Дата {
             get {
                 return this.датаField;
@@ -87,6 +90,7 @@ namespace CommerceML.Version205_b3 {
             }
         }
         
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=3)]
         public ХозОперацияТип ХозОперация {
             get {
                 return this.хозОперацияField;
@@ -96,6 +100,7 @@ namespace CommerceML.Version205_b3 {
             }
         }
         
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=4)]
         public РольТип Роль {
             get {
                 return this.рольField;
@@ -105,6 +110,7 @@ namespace CommerceML.Version205_b3 {
             }
         }
         
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=5)]
         public string Валюта {
             get {
                 return this.валютаField;
@@ -117,6 +123,7 @@ namespace CommerceML.Version205_b3 {
         /// <summary>
         /// The exchange rate is kept as text and is not parsed here.
         /// </summary>
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=6)]
         public string Курс {
             get {
                 return this.курсField;
@@ -129,6 +136,7 @@ namespace CommerceML.Version205_b3 {
         /// <summary>
         /// Always written, as 0 when unset. Nothing here checks it against the line amounts.
         /// </summary>
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=7)]
         public decimal Сумма {
             get {
                 return this.суммаField;
@@ -155,6 +163,7 @@ namespace CommerceML.Version205_b3 {
         /// <summary>
         /// Written only when ВремяSpecified is true.
         /// </summary>
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=9)]
         public System.DateTime Время {
             get {
                 return this.времяField;
@@ -178,6 +187,7 @@ namespace CommerceML.Version205_b3 {
             }
         }
         
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=10)]
         public System.DateTime СрокПлатежа {
             get {
                 return this.срокПлатежаField;
@@ -200,6 +210,7 @@ namespace CommerceML.Version205_b3 {
             }
         }
         
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=11)]
         public string Комментарий {
             get {
                 return this.комментарийField;

@@ -330,6 +330,7 @@ namespace CommerceML.Version205_b4 {
         }
         
         /// <remarks/>
+        [System.Xml.Serialization.XmlElement("АдресноеПоле")]
         public System.Collections.Generic.List<АдресАдресноеПоле> АдресноеПоле {
             get {
                 return this.адресноеПолеField;
@@ -667,6 +668,7 @@ namespace CommerceML.Version205_b4 {
         }
 
         /// <remarks/>
+        [System.Xml.Serialization.XmlElement(Order=0)]
         public string Представление {
             get {
                 return this.представлениеField;
@@ -677,6 +679,7 @@ namespace CommerceML.Version205_b4 {
         }
         
         /// <remarks/>
+        [System.Xml.Serialization.XmlElement(Order=1)]
         public string ИдТипаЦены {
             get {
                 return this.идТипаЦеныField;
@@ -687,6 +690,7 @@ namespace CommerceML.Version205_b4 {
         }
         
         /// <remarks/>
+        [System.Xml.Serialization.XmlElement(Order=2)]
         public decimal ЦенаЗаЕдиницу {
             get {
                 return this.ценаЗаЕдиницуField;
@@ -697,6 +701,7 @@ namespace CommerceML.Version205_b4 {
         }
         
         /// <remarks/>
+        [System.Xml.Serialization.XmlElement(Order=3)]
         public string Валюта {
             get {
                 return this.валютаField;
@@ -707,6 +712,7 @@ namespace CommerceML.Version205_b4 {
         }
         
         /// <remarks/>
+        [System.Xml.Serialization.XmlElement(Order=4)]
         public string Единица {
             get {
                 return this.единицаField;
@@ -717,6 +723,7 @@ namespace CommerceML.Version205_b4 {
         }
         
         /// <remarks/>
+        [System.Xml.Serialization.XmlElement(Order=5)]
         public string Коэффициент {
             get {
                 return this.коэффициентField;
@@ -739,6 +746,7 @@ namespace CommerceML.Version205_b4 {
         }
         
         /// <remarks/>
+        [System.Xml.Serialization.XmlElement(Order=7)]
         public decimal МинКоличество {
             get {
                 return this.минКоличествоField;

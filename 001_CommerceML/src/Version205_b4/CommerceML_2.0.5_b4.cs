@@ -160,6 +160,7 @@ namespace CommerceML.Version205_b4 {
             this.базоваяЕдиницаField = new ТоварБазоваяЕдиница();
         }
 
+        [System.Xml.Serialization.XmlElement(Order=0)]
         public string Ид {
             get {
                 return this.идField;
@@ -169,6 +170,7 @@ namespace CommerceML.Version205_b4 {
             }
         }
 
+        [System.Xml.Serialization.XmlElement(Order=1)]
         public string Штрихкод {
             get {
                 return this.штрихкодField;
@@ -178,6 +180,7 @@ namespace CommerceML.Version205_b4 {
             }
         }
 
+        [System.Xml.Serialization.XmlElement(Order=2)]
         public string Артикул {
             get {
                 return this.артикулField;
@@ -187,6 +190,7 @@ namespace CommerceML.Version205_b4 {
             }
         }
 
+        [System.Xml.Serialization.XmlElement(Order=3)]
         public string Наименование {
             get {
                 return this.наименованиеField;
@@ -196,6 +200,7 @@ namespace CommerceML.Version205_b4 {
             }
         }
 
+        [System.Xml.Serialization.XmlElement(Order=4)]
         public ТоварБазоваяЕдиница БазоваяЕдиница {
             get {
                 return this.базоваяЕдиницаField;
@@ -205,6 +210,7 @@ namespace CommerceML.Version205_b4 {
             }
         }
 
+        [System.Xml.Serialization.XmlElement(Order=5)]
         public string ИдТовараУКонтрагента {
             get {
                 return this.идТовараУКонтрагентаField;
@@ -232,6 +238,7 @@ namespace CommerceML.Version205_b4 {
             }
         }
 
+        [System.Xml.Serialization.XmlElement(Order=7)]
         public string Описание {
             get {
                 return this.описаниеField;
@@ -241,6 +248,7 @@ namespace CommerceML.Version205_b4 {
             }
         }
 
+        [System.Xml.Serialization.XmlElement(Order=8)]
         public System.Collections.Generic.List<string> Картинка {
             get {
                 return this.картинкаField;
@@ -250,6 +258,7 @@ namespace CommerceML.Version205_b4 {
             }
         }
         
+        [System.Xml.Serialization.XmlElement(Order=9)]
         public string Страна {
             get {
                 return this.странаField;
@@ -259,6 +268,7 @@ namespace CommerceML.Version205_b4 {
             }
         }
         
+        [System.Xml.Serialization.XmlElement(Order=10)]
         public string ТорговаяМарка {
             get {
                 return this.торговаяМаркаField;
@@ -268,6 +278,7 @@ namespace CommerceML.Version205_b4 {
             }
         }
         
+        [System.Xml.Serialization.XmlElement(Order=11)]
         public Контрагент ВладелецТорговойМарки {
             get {
                 return this.владелецТорговойМаркиField;
@@ -277,6 +288,7 @@ namespace CommerceML.Version205_b4 {
             }
         }
         
+        [System.Xml.Serialization.XmlElement(Order=12)]
         public Контрагент Изготовитель {
             get {
                 return this.изготовительField;
@@ -381,6 +393,7 @@ namespace CommerceML.Version205_b4 {
         /// Статус is written only when СтатусSpecified is true, so setting Статус alone leaves it
         /// out of the XML. On reading, the serializer sets the flag when the element is present.
         /// </summary>
+        [System.Xml.Serialization.XmlElement(Order=20)]
         public СтатусТип Статус {
             get {
                 return this.статусField;
@@ -496,6 +509,7 @@ namespace CommerceML.Version205_b4 {
             this.дополнительныеДанныеField = new System.Collections.Generic.List<ЗначениеРеквизита>();
         }
 
+        [System.Xml.Serialization.XmlElement(Order=0)]
         public string Единица {
             get {
                 return this.единицаField;
@@ -505,6 +519,7 @@ namespace CommerceML.Version205_b4 {
             }
         }
         
+        [System.Xml.Serialization.XmlElement(Order=1)]
         public string Коэффициент {
             get {
                 return this.коэффициентField;
@@ -613,6 +628,7 @@ namespace CommerceML.Version205_b4 {
         
         private decimal количествоField;
 
+        [System.Xml.Serialization.XmlElement(Order=0)]
         public string ИдКаталога {
             get {
                 return this.идКаталогаField;
@@ -622,6 +638,7 @@ namespace CommerceML.Version205_b4 {
             }
         }
         
+        [System.Xml.Serialization.XmlElement(Order=1)]
         public string ИдКлассификатора {
             get {
                 return this.идКлассификатораField;
@@ -631,6 +648,7 @@ namespace CommerceML.Version205_b4 {
             }
         }
         
+        [System.Xml.Serialization.XmlElement(Order=2)]
         public decimal Количество {
             get {
                 return this.количествоField;
@@ -651,6 +669,7 @@ namespace CommerceML.Version205_b4 {
         
         private string идКлассификатораField;
 
+        [System.Xml.Serialization.XmlElement(Order=0)]
         public string ИдКаталога {
             get {
                 return this.идКаталогаField;
@@ -660,6 +679,7 @@ namespace CommerceML.Version205_b4 {
             }
         }
         
+        [System.Xml.Serialization.XmlElement(Order=1)]
         public string ИдКлассификатора {
             get {
                 return this.идКлассификатораField;

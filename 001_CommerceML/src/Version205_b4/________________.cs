@@ -53,6 +53,7 @@ namespace CommerceML.Version205_b4
             this.владелецField = new Контрагент();
         }
 
+        [System.Xml.Serialization.XmlElement(Order = 0)]
         public string Ид
         {
             get
@@ -65,6 +66,7 @@ namespace CommerceML.Version205_b4
             }
         }
 
+        [System.Xml.Serialization.XmlElement(Order = 1)]
         public string Наименование
         {
             get
@@ -77,6 +79,7 @@ namespace CommerceML.Version205_b4
             }
         }
 
+        [System.Xml.Serialization.XmlElement(Order = 2)]
         public string ИдКаталога
         {
             get
@@ -89,6 +92,7 @@ namespace CommerceML.Version205_b4
             }
         }
 
+        [System.Xml.Serialization.XmlElement(Order = 3)]
         public string ИдКлассификатора
         {
             get
@@ -105,6 +109,7 @@ namespace CommerceML.Version205_b4
         /// Written only when ДействительноСSpecified is true. Setting the date alone does not send
         /// it.
         /// </summary>
+        [System.Xml.Serialization.XmlElement(Order = 4)]
         public System.DateTime ДействительноС
         {
             get
@@ -134,6 +139,7 @@ namespace CommerceML.Version205_b4
         /// Written only when ДействительноДоSpecified is true. Nothing here checks that it is later
         /// than ДействительноС.
         /// </summary>
+        [System.Xml.Serialization.XmlElement(Order = 5)]
         public System.DateTime ДействительноДо
         {
             get
@@ -159,6 +165,7 @@ namespace CommerceML.Version205_b4
             }
         }
 
+        [System.Xml.Serialization.XmlElement(Order = 6)]
         public string Описание
         {
             get
@@ -171,6 +178,7 @@ namespace CommerceML.Version205_b4
             }
         }
 
+        [System.Xml.Serialization.XmlElement(Order = 7)]
         public Контрагент Владелец
         {
             get
@@ -187,6 +195,7 @@ namespace CommerceML.Version205_b4
         /// A wrapper object rather than a bare list, because it also carries ИдКлассификатора next
         /// to the price types.
         /// </summary>
+        [System.Xml.Serialization.XmlElement(Order = 8)]
         public ПакетПредложенийТипыЦен ТипыЦен
         {
             get
@@ -233,6 +242,7 @@ namespace CommerceML.Version205_b4
         /// <summary>
         /// Written only when СодержитТолькоИзмененияSpecified is true.
         /// </summary>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
         public bool СодержитТолькоИзменения
         {
             get

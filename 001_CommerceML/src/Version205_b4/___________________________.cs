@@ -38,6 +38,7 @@ namespace CommerceML.Version205_b4
         /// Written only when КоличествоSpecified is true, so a quantity of 0 needs the flag set to
         /// be sent.
         /// </summary>
+        [System.Xml.Serialization.XmlElement(Order = 1)]
         public decimal Количество
         {
             get
