@@ -21,6 +21,7 @@ namespace CommerceML.Version205
 		this.дополнительныеДанныеField = new System.Collections.Generic.List<ЗначениеРеквизита>();
 		}
 		
+		[System.Xml.Serialization.XmlElementAttribute(Order=0)]
 		public string Представление {
 			get {
 				return this.представлениеField;
@@ -30,6 +31,7 @@ namespace CommerceML.Version205
 			}
 		}
 		
+		[System.Xml.Serialization.XmlElementAttribute(Order=1)]
 		public string ИдТипаЦены {
 			get {
 				return this.идТипаЦеныField;
@@ -42,6 +44,7 @@ namespace CommerceML.Version205
 		/// <summary>
 		/// ЦенаЗаЕдиницу has no Specified flag, so it is always written, with 0 when unset.
 		/// </summary>
+		[System.Xml.Serialization.XmlElementAttribute(Order=2)]
 		public decimal ЦенаЗаЕдиницу {
 			get {
 				return this.ценаЗаЕдиницуField;
@@ -51,6 +54,7 @@ namespace CommerceML.Version205
 			}
 		}
 		
+		[System.Xml.Serialization.XmlElementAttribute(Order=3)]
 		public string Валюта {
 			get {
 				return this.валютаField;
@@ -60,6 +64,7 @@ namespace CommerceML.Version205
 			}
 		}
 		
+		[System.Xml.Serialization.XmlElementAttribute(Order=4)]
 		public string Единица {
 			get {
 				return this.единицаField;
@@ -69,6 +74,7 @@ namespace CommerceML.Version205
 			}
 		}
 		
+		[System.Xml.Serialization.XmlElementAttribute(Order=5)]
 		public string Коэффициент {
 			get {
 				return this.коэффициентField;
@@ -81,7 +87,7 @@ namespace CommerceML.Version205
 		/// <summary>
 		/// Order=6 puts the extra data sixth among this type's ordered elements.
 		/// </summary>
-		[System.Xml.Serialization.XmlArrayAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+		[System.Xml.Serialization.XmlArrayAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=6)]
 		[System.Xml.Serialization.XmlArrayItemAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, IsNullable=false)]
 		public System.Collections.Generic.List<ЗначениеРеквизита> ДополнительныеДанные {
 			get {
@@ -92,6 +98,7 @@ namespace CommerceML.Version205
 			}
 		}
 		
+		[System.Xml.Serialization.XmlElementAttribute(Order=7)]
 		public decimal МинКоличество {
 			get {
 				return this.минКоличествоField;
