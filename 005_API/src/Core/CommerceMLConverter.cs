@@ -146,7 +146,7 @@ namespace API.Core
                 },
                 TAXES = document.СтавкиНалогов.Select(r => ConvertInvoiceLineTax(r, document.Сумма)).ToList()
             };
-            invoiceLine.TAX_TOTAL = invoiceLine.TAXES.Any() ? invoiceLine.TAXES.Sum(r => r.AMOUNT) : 0;
+            invoiceLine.TAX_TOTAL = invoiceLine.TAXES.Sum(r => r.AMOUNT);
             return invoiceLine;
         }
 
