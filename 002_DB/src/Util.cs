@@ -17,7 +17,7 @@ namespace DB
         {
             // Expects a byte[] column, as with RAW(16). A non-byte[] value throws
             // InvalidCastException.
-            return OracleExtensions.CreateFromOracleByteArray((byte[])record.GetValue(i)).Value;
+            return OracleGuid.CreateFromOracleByteArray((byte[])record.GetValue(i)).Value;
         }
         public static Guid GetOracleGuid(this IDataRecord record, string name)
         {
@@ -29,12 +29,12 @@ namespace DB
         /// </summary>
         public static Guid GetGuid(object v)
         {
-            return OracleExtensions.CreateFromLDAPGuidString(v.ToString()).Value;
+            return OracleGuid.CreateFromLDAPGuidString(v.ToString()).Value;
         }
         public static string ToLDAPString(this Guid g)
         {
             // Gives 32 upper-case hex digits in standard Guid string order with no byte swap. This
-            // differs from OracleExtensions.ToLDAPString, which keeps lower case.
+            // differs from OracleGuid.ToLDAPString, which keeps lower case.
             return g.ToString().Replace("-", "").ToUpper();
         }
     }

@@ -69,9 +69,9 @@ namespace DB.Tests
         public void GuidByteOrderBetweenDotNetAndOracle()
         {
             byte[] oracle = { 0x00, 0x11, 0x22, 0x33, 0x44, 0x55, 0x66, 0x77, 0x88, 0x99, 0xaa, 0xbb, 0xcc, 0xdd, 0xee, 0xff };
-            Assert.Equal(oracle, OracleExtensions.CreateFromMicrosoftGuid(Key).ToOracleByteArray());
-            Assert.Equal(oracle, OracleExtensions.CreateFromMicrosoftByteArray(Key.ToByteArray()).ToOracleByteArray());
-            Assert.Equal(Key, OracleExtensions.CreateFromOracleByteArray((byte[])oracle.Clone()).Value);
+            Assert.Equal(oracle, OracleGuid.CreateFromMicrosoftGuid(Key).ToOracleByteArray());
+            Assert.Equal(oracle, OracleGuid.CreateFromMicrosoftByteArray(Key.ToByteArray()).ToOracleByteArray());
+            Assert.Equal(Key, OracleGuid.CreateFromOracleByteArray((byte[])oracle.Clone()).Value);
 
             var table = new System.Data.DataTable();
             table.Columns.Add("ID", typeof(byte[]));
@@ -87,10 +87,10 @@ namespace DB.Tests
         public void LdapStrings()
         {
             Assert.Equal("00112233445566778899AABBCCDDEEFF", Key.ToLDAPString());
-            Assert.Equal("00112233445566778899aabbccddeeff", OracleExtensions.CreateFromLDAPGuidString("00112233445566778899AABBCCDDEEFF").ToString());
+            Assert.Equal("00112233445566778899aabbccddeeff", OracleGuid.CreateFromLDAPGuidString("00112233445566778899AABBCCDDEEFF").ToString());
             Assert.Equal(Key, Util.GetGuid("00112233445566778899aabbccddeeff"));
-            Assert.Null(OracleExtensions.CreateFromLDAPGuidString("<GUID=00112233445566778899aabbccddeeff>"));
-            Assert.Null(OracleExtensions.CreateFromLDAPGuidString(""));
+            Assert.Null(OracleGuid.CreateFromLDAPGuidString("<GUID=00112233445566778899aabbccddeeff>"));
+            Assert.Null(OracleGuid.CreateFromLDAPGuidString(""));
             Assert.Throws<NullReferenceException>(() => Util.GetGuid("not a guid"));
         }
     }

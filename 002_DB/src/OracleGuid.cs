@@ -7,7 +7,7 @@ namespace DB
     /// Holds the same identifier twice: Value in .NET Guid layout and OracleGUID in raw Oracle
     /// layout. The two differ only in the byte order of the first three groups.
     /// </summary>
-    class OracleExtensions
+    class OracleGuid
     {
         private Guid OracleGUID { get; set; }
         public Guid Value { get; private set; }
@@ -16,7 +16,7 @@ namespace DB
         // byte[] parameter is passed in is a .net guid or an 
         // Oracle GUID.  From here, we will be able to convert it to
         // both.
-        private OracleExtensions(byte[] gByte, bool isMicrosoftGuid)
+        private OracleGuid(byte[] gByte, bool isMicrosoftGuid)
         {
             // The input array is swapped in place, so the caller's buffer comes back in the other
             // byte order.
@@ -75,34 +75,28 @@ namespace DB
         /// <summary>
         /// Create from Oracle guid byte array.
         /// </summary>
-        public static OracleExtensions CreateFromOracleByteArray(byte[] gByte)
+        public static OracleGuid CreateFromOracleByteArray(byte[] gByte)
         {
-            OracleExtensions oGuid = new OracleExtensions(gByte, false);
-
-            return oGuid;
+            return new OracleGuid(gByte, false);
         }
 
 
         /// <summary>
         /// Create from a Microsoft Guid byte array
         /// </summary>
-        public static OracleExtensions CreateFromMicrosoftByteArray(byte[] gByte)
+        public static OracleGuid CreateFromMicrosoftByteArray(byte[] gByte)
         {
-            OracleExtensions oGuid = new OracleExtensions(gByte, true);
-
-            return oGuid;
+            return new OracleGuid(gByte, true);
         }
 
 
         /// <summary>
         /// Create from a Microsoft GUID
         /// </summary>
-        public static OracleExtensions CreateFromMicrosoftGuid(Guid g)
+        public static OracleGuid CreateFromMicrosoftGuid(Guid g)
         {
             // ToByteArray returns a new array, so the in-place swap does not affect g.
-            OracleExtensions oGuid = new OracleExtensions(g.ToByteArray(), true);
-
-            return oGuid;
+            return new OracleGuid(g.ToByteArray(), true);
         }
 
         /// <summary>
@@ -110,7 +104,7 @@ namespace DB
         /// by .NET's DirectoryServices namespace.  For example:
         /// <GUID=92f2bcf2f5a57f48bcdad63661608b15>
         /// </summary>
-        public static OracleExtensions CreateFromLDAPGuidString(string id)
+        public static OracleGuid CreateFromLDAPGuidString(string id)
         {
             Guid g = ConvertToGuid(id);
 
@@ -130,7 +124,7 @@ namespace DB
                 {
                     // The Guid(string) constructor accepts 32 digits with no dashes, so a bare
                     // LDAP hex string parses. A value with the <GUID=...> wrapper does not parse,
-                    // and the method returns null for it.
+                    // and Guid.Empty is returned for it.
                     return new Guid(s);
                 }
                 catch
