@@ -97,9 +97,9 @@ namespace Service
             var result = new Dictionary<string, string>();
             var doc = XDocument.Load(configurationName);
             // Same duplicate-id rule as the supplier readers: a repeated company id throws.
-            foreach (var supplier in doc.Element("configuration").Element("appCache").Element("companies").Descendants("company"))
+            foreach (var company in doc.Element("configuration").Element("appCache").Element("companies").Descendants("company"))
             {
-                result.Add(supplier.Attribute("id").Value, supplier.Attribute("name").Value);
+                result.Add(company.Attribute("id").Value, company.Attribute("name").Value);
             }
             return result;
         }
@@ -124,7 +124,7 @@ namespace Service
             var doc = XDocument.Load(configurationName);
             // Repairs run top-down, so each parent exists before its child is checked; reordering
             // these lines would dereference a null element.
-            if (doc.Element("configuration") == null) { doc.Add((new XElement("configuration"))); }
+            if (doc.Element("configuration") == null) { doc.Add(new XElement("configuration")); }
             if (doc.Element("configuration").Element("appSettings") == null) { doc.Element("configuration").Add(new XElement("appSettings")); }
             if (doc.Element("configuration").Element("appCache") == null) { doc.Element("configuration").Add(new XElement("appCache")); }
             if (doc.Element("configuration").Element("customSettings") == null) { doc.Element("configuration").Add(new XElement("customSettings")); }
@@ -133,27 +133,27 @@ namespace Service
             if (doc.Element("configuration").Element("customSettings").Element("suppliers") == null) { doc.Element("configuration").Element("customSettings").Add(new XElement("suppliers")); }
             if (doc.Element("configuration").Element("customSettings").Element("ExecuteTimes") == null) { doc.Element("configuration").Element("customSettings").Add(new XElement("ExecuteTimes")); }
 
-            var al = doc.Element("configuration").Element("appSettings");
+            var appSettings = doc.Element("configuration").Element("appSettings");
             // Keys are added with no value, so the element's Value is an empty string; the typed
             // getters below then fall back or throw for these until a value is set.
-            if (!al.Elements().Any(r => r.Attribute("key").Value == "1cVersion")) { al.Add(new XElement("add", new XAttribute("key", "1cVersion"))); }
-            if (!al.Elements().Any(r => r.Attribute("key").Value == "1cUseJournal")) { al.Add(new XElement("add", new XAttribute("key", "1cUseJournal"))); }
-            if (!al.Elements().Any(r => r.Attribute("key").Value == "1cConnectionType")) { al.Add(new XElement("add", new XAttribute("key", "1cConnectionType"))); }
-            if (!al.Elements().Any(r => r.Attribute("key").Value == "1cPath")) { al.Add(new XElement("add", new XAttribute("key", "1cPath"))); }
-            if (!al.Elements().Any(r => r.Attribute("key").Value == "1cServer")) { al.Add(new XElement("add", new XAttribute("key", "1cServer"))); }
-            if (!al.Elements().Any(r => r.Attribute("key").Value == "1cRef")) { al.Add(new XElement("add", new XAttribute("key", "1cRef"))); }
-            if (!al.Elements().Any(r => r.Attribute("key").Value == "1cUser")) { al.Add(new XElement("add", new XAttribute("key", "1cUser"))); }
-            if (!al.Elements().Any(r => r.Attribute("key").Value == "1cPassword")) { al.Add(new XElement("add", new XAttribute("key", "1cPassword"))); }
-            if (!al.Elements().Any(r => r.Attribute("key").Value == "1cConnectionString")) { al.Add(new XElement("add", new XAttribute("key", "1cConnectionString"))); }
-            if (!al.Elements().Any(r => r.Attribute("key").Value == "ApiUri")) { al.Add(new XElement("add", new XAttribute("key", "ApiUri"))); }
-            if (!al.Elements().Any(r => r.Attribute("key").Value == "RootUri")) { al.Add(new XElement("add", new XAttribute("key", "RootUri"))); }
-            if (!al.Elements().Any(r => r.Attribute("key").Value == "QuararexEmail")) { al.Add(new XElement("add", new XAttribute("key", "QuararexEmail"))); }
-            if (!al.Elements().Any(r => r.Attribute("key").Value == "QuararexPassword")) { al.Add(new XElement("add", new XAttribute("key", "QuararexPassword"))); }
-            if (!al.Elements().Any(r => r.Attribute("key").Value == "QuararexCompanyKey")) { al.Add(new XElement("add", new XAttribute("key", "QuararexCompanyKey"))); }
-            if (!al.Elements().Any(r => r.Attribute("key").Value == "SyncDate")) { al.Add(new XElement("add", new XAttribute("key", "SyncDate"))); }
-            if (!al.Elements().Any(r => r.Attribute("key").Value == "SyncDay")) { al.Add(new XElement("add", new XAttribute("key", "SyncDay"))); }
-            if (!al.Elements().Any(r => r.Attribute("key").Value == "DeleteCommerceML")) { al.Add(new XElement("add", new XAttribute("key", "DeleteCommerceML"))); }
-            if (!al.Elements().Any(r => r.Attribute("key").Value == "Suppliers")) { al.Add(new XElement("add", new XAttribute("key", "Suppliers"))); }
+            if (!appSettings.Elements().Any(r => r.Attribute("key").Value == "1cVersion")) { appSettings.Add(new XElement("add", new XAttribute("key", "1cVersion"))); }
+            if (!appSettings.Elements().Any(r => r.Attribute("key").Value == "1cUseJournal")) { appSettings.Add(new XElement("add", new XAttribute("key", "1cUseJournal"))); }
+            if (!appSettings.Elements().Any(r => r.Attribute("key").Value == "1cConnectionType")) { appSettings.Add(new XElement("add", new XAttribute("key", "1cConnectionType"))); }
+            if (!appSettings.Elements().Any(r => r.Attribute("key").Value == "1cPath")) { appSettings.Add(new XElement("add", new XAttribute("key", "1cPath"))); }
+            if (!appSettings.Elements().Any(r => r.Attribute("key").Value == "1cServer")) { appSettings.Add(new XElement("add", new XAttribute("key", "1cServer"))); }
+            if (!appSettings.Elements().Any(r => r.Attribute("key").Value == "1cRef")) { appSettings.Add(new XElement("add", new XAttribute("key", "1cRef"))); }
+            if (!appSettings.Elements().Any(r => r.Attribute("key").Value == "1cUser")) { appSettings.Add(new XElement("add", new XAttribute("key", "1cUser"))); }
+            if (!appSettings.Elements().Any(r => r.Attribute("key").Value == "1cPassword")) { appSettings.Add(new XElement("add", new XAttribute("key", "1cPassword"))); }
+            if (!appSettings.Elements().Any(r => r.Attribute("key").Value == "1cConnectionString")) { appSettings.Add(new XElement("add", new XAttribute("key", "1cConnectionString"))); }
+            if (!appSettings.Elements().Any(r => r.Attribute("key").Value == "ApiUri")) { appSettings.Add(new XElement("add", new XAttribute("key", "ApiUri"))); }
+            if (!appSettings.Elements().Any(r => r.Attribute("key").Value == "RootUri")) { appSettings.Add(new XElement("add", new XAttribute("key", "RootUri"))); }
+            if (!appSettings.Elements().Any(r => r.Attribute("key").Value == "QuararexEmail")) { appSettings.Add(new XElement("add", new XAttribute("key", "QuararexEmail"))); }
+            if (!appSettings.Elements().Any(r => r.Attribute("key").Value == "QuararexPassword")) { appSettings.Add(new XElement("add", new XAttribute("key", "QuararexPassword"))); }
+            if (!appSettings.Elements().Any(r => r.Attribute("key").Value == "QuararexCompanyKey")) { appSettings.Add(new XElement("add", new XAttribute("key", "QuararexCompanyKey"))); }
+            if (!appSettings.Elements().Any(r => r.Attribute("key").Value == "SyncDate")) { appSettings.Add(new XElement("add", new XAttribute("key", "SyncDate"))); }
+            if (!appSettings.Elements().Any(r => r.Attribute("key").Value == "SyncDay")) { appSettings.Add(new XElement("add", new XAttribute("key", "SyncDay"))); }
+            if (!appSettings.Elements().Any(r => r.Attribute("key").Value == "DeleteCommerceML")) { appSettings.Add(new XElement("add", new XAttribute("key", "DeleteCommerceML"))); }
+            if (!appSettings.Elements().Any(r => r.Attribute("key").Value == "Suppliers")) { appSettings.Add(new XElement("add", new XAttribute("key", "Suppliers"))); }
 
 
             doc.Save(configurationName);

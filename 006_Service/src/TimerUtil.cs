@@ -13,8 +13,8 @@ namespace Service
                 // Each entry must be "H:M" with both parts in Int16 range; a missing colon or
                 // non-numeric part throws. Hours or minutes beyond a day's range still add, e.g.
                 // "25:00" lands at 01:00 tomorrow.
-                var d = DateTime.Today.AddHours((double)Convert.ToInt16(item.Split(':')[0])).
-                    AddMinutes((double)Convert.ToInt16(item.Split(':')[1]));
+                var d = DateTime.Today.AddHours(Convert.ToInt16(item.Split(':')[0])).
+                    AddMinutes(Convert.ToInt16(item.Split(':')[1]));
                 // A time already passed today is pushed to tomorrow, so the result is never
                 // negative; e.g. at 14:00, "09:30" becomes tomorrow 09:30, about 70,200,000 ms
                 // away.
@@ -23,8 +23,7 @@ namespace Service
             }
             result.Sort();
             // An empty list makes the result list empty and this index throws.
-            var item_result = result[0];
-            return item_result.Subtract(DateTime.Now).TotalMilliseconds;
+            return result[0].Subtract(DateTime.Now).TotalMilliseconds;
         }
     }
 }
