@@ -85,7 +85,7 @@ namespace CommerceML.Version205
 		}
 
 		/// <summary>
-		/// Order=6 puts the extra data sixth among this type's ordered elements.
+		/// Order=6 puts the extra data last, after the six ordered elements above.
 		/// </summary>
 		[System.Xml.Serialization.XmlArrayAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=6)]
 		[System.Xml.Serialization.XmlArrayItemAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, IsNullable=false)]
