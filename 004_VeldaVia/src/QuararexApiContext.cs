@@ -1,4 +1,3 @@
-using VeldaVia;
 using System;
 using System.Linq;
 using System.Collections.Generic;
@@ -1129,7 +1128,7 @@ namespace VeldaVia
             {
                 string fullUri = Path.Combine(RootUri, "security/AccessToCompanyConfirm/?api_key={0}&id={1}");
 
-                var response = handler.GetAsync(string.Format(fullUri, session.APIKEY, id.ToString())).Result;
+                var response = handler.GetAsync(string.Format(fullUri, session.APIKEY, id)).Result;
                 if (response.StatusCode != System.Net.HttpStatusCode.OK)
                 {
                     throw new Exception(response.Content.ReadAsStringAsync().Result);
