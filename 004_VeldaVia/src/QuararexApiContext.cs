@@ -119,9 +119,7 @@ namespace VeldaVia
                 var serializer = new JavaScriptSerializer();
                 // The JSON body is mapped onto API_SESSION by property name, under the
                 // serializer's default length limit.
-                var result = serializer.Deserialize<API_SESSION>(response.Content.ReadAsStringAsync().Result);
-
-                return result;
+                return serializer.Deserialize<API_SESSION>(response.Content.ReadAsStringAsync().Result);
             }
         }
 
@@ -142,9 +140,7 @@ namespace VeldaVia
                 }
 
                 var serializer = new JavaScriptSerializer();
-                var result = serializer.Deserialize<API_SESSION>(response.Content.ReadAsStringAsync().Result);
-
-                return result;
+                return serializer.Deserialize<API_SESSION>(response.Content.ReadAsStringAsync().Result);
             }
         }
 
@@ -168,8 +164,7 @@ namespace VeldaVia
                 }
 
                 JavaScriptSerializer serializer = new JavaScriptSerializer();
-                var result = serializer.Deserialize<API_SESSION>(response.Content.ReadAsStringAsync().Result);
-                return result;
+                return serializer.Deserialize<API_SESSION>(response.Content.ReadAsStringAsync().Result);
             }
         }
 
