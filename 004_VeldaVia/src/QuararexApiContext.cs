@@ -100,7 +100,7 @@ namespace VeldaVia
         /// <param name="password">Пароль пользователя.</param>
         private API_SESSION GetSession(string email, string password)
         {
-            using (var handler = new HttpClient())
+            using (var client = new HttpClient())
             {
                 // Path.Combine appends the path directly only when RootUri ends with '/' or '\';
                 // otherwise it inserts the platform separator. The path must not start with '/',
@@ -110,7 +110,7 @@ namespace VeldaVia
 
                 // A null email or password is sent as an empty value. Escaping keeps '&', '=', '+'
                 // or '#' in the credentials from breaking the query.
-                var response = handler.GetAsync(string.Format(fullUri, Uri.EscapeDataString(email ?? string.Empty), Uri.EscapeDataString(password ?? string.Empty))).Result;
+                var response = client.GetAsync(string.Format(fullUri, Uri.EscapeDataString(email ?? string.Empty), Uri.EscapeDataString(password ?? string.Empty))).Result;
                 if (response.StatusCode != System.Net.HttpStatusCode.OK)
                 {
                     throw new Exception(response.Content.ReadAsStringAsync().Result);
@@ -129,11 +129,11 @@ namespace VeldaVia
         /// </summary>
         private API_SESSION GetSession(string api_key)
         {
-            using (var handler = new HttpClient())
+            using (var client = new HttpClient())
             {
                 string fullUri = Path.Combine(RootUri, "security/login/?api_key={0}");
 
-                var response = handler.GetAsync(string.Format(fullUri, api_key)).Result;
+                var response = client.GetAsync(string.Format(fullUri, api_key)).Result;
                 if (response.StatusCode != System.Net.HttpStatusCode.OK)
                 {
                     throw new Exception(response.Content.ReadAsStringAsync().Result);
@@ -151,12 +151,12 @@ namespace VeldaVia
         /// <param name="email">Email пользователя</param>
         public API_SESSION Register(string name, string email)
         {
-            using (var handler = new HttpClient())
+            using (var client = new HttpClient())
             {
                 string fullUri = Path.Combine(RootUri, "security/Register/");
                 // The session returned by registration is not stored in session. The caller must
                 // assign it to use it for later calls.
-                var response = handler.PostAsJsonAsync(fullUri, new UserRegisterDetails() { Name = name, Email = email }).Result;
+                var response = client.PostAsJsonAsync(fullUri, new UserRegisterDetails() { Name = name, Email = email }).Result;
 
                 if (response.StatusCode != System.Net.HttpStatusCode.OK)
                 {
@@ -174,11 +174,11 @@ namespace VeldaVia
         /// <param name="email">Email пользователя</param>
         public void Reset(string email)
         {
-            using (var handler = new HttpClient())
+            using (var client = new HttpClient())
             {
                 string fullUri = Path.Combine(RootUri, "security/Reset/");
                 // Only Email is filled; Name is left unset.
-                var response = handler.PostAsJsonAsync(fullUri, new UserRegisterDetails() { Email = email }).Result;
+                var response = client.PostAsJsonAsync(fullUri, new UserRegisterDetails() { Email = email }).Result;
 
                 if (response.StatusCode != System.Net.HttpStatusCode.OK)
                 {
@@ -193,12 +193,12 @@ namespace VeldaVia
         /// <param name="company_key">Ключ компании</param>
         public void ChangeCompany(string company_key)
         {
-            using (var handler = new HttpClient())
+            using (var client = new HttpClient())
             {
                 string fullUri = Path.Combine(RootUri, "security/ChangeCompany/?api_key={0}&company_key={1}");
 
                 // Needs session to be set. The company key is inserted as given.
-                var response = handler.GetAsync(string.Format(fullUri, session.APIKEY, company_key)).Result;
+                var response = client.GetAsync(string.Format(fullUri, session.APIKEY, company_key)).Result;
                 if (response.StatusCode != System.Net.HttpStatusCode.OK)
                 {
                     throw new Exception(response.Content.ReadAsStringAsync().Result);
@@ -212,11 +212,11 @@ namespace VeldaVia
         /// </summary>
         public void AccessToUser(string email, string company_key)
         {
-            using (var handler = new HttpClient())
+            using (var client = new HttpClient())
             {
                 string fullUri = Path.Combine(RootUri, "security/AccessToUser/?api_key={0}&email={1}&company_key={2}");
 
-                var response = handler.GetAsync(string.Format(fullUri, session.APIKEY, Uri.EscapeDataString(email), company_key)).Result;
+                var response = client.GetAsync(string.Format(fullUri, session.APIKEY, Uri.EscapeDataString(email), company_key)).Result;
                 if (response.StatusCode != System.Net.HttpStatusCode.OK)
                 {
                     throw new Exception(response.Content.ReadAsStringAsync().Result);
@@ -226,11 +226,11 @@ namespace VeldaVia
 
         public void CheckConstraints()
         {
-            using (var handler = new HttpClient())
+            using (var client = new HttpClient())
             {
                 string fullUri = Path.Combine(RootUri, "document/CheckConstraints/?api_key={0}");
 
-                var response = handler.GetAsync(string.Format(fullUri, session.APIKEY)).Result;
+                var response = client.GetAsync(string.Format(fullUri, session.APIKEY)).Result;
                 if (response.StatusCode != System.Net.HttpStatusCode.OK)
                 {
                     throw new Exception(response.Content.ReadAsStringAsync().Result);
@@ -240,11 +240,11 @@ namespace VeldaVia
 
         public void SetIncomingNumber(string id, string incomingNumber)
         {
-            using (var handler = new HttpClient())
+            using (var client = new HttpClient())
             {
                 string fullUri = Path.Combine(RootUri, "document/SetIncomingNumber/?api_key={0}&id={1}&incomingNumber={2}");
 
-                var response = handler.GetAsync(string.Format(fullUri, session.APIKEY, id, Uri.EscapeDataString(incomingNumber))).Result;
+                var response = client.GetAsync(string.Format(fullUri, session.APIKEY, id, Uri.EscapeDataString(incomingNumber))).Result;
                 if (response.StatusCode != System.Net.HttpStatusCode.OK)
                 {
                     throw new Exception(response.Content.ReadAsStringAsync().Result);
@@ -268,7 +268,7 @@ namespace VeldaVia
         private T GetData<T>(string uri)
         {
 
-            using (var handler = new HttpClient())
+            using (var client = new HttpClient())
             {
                 string fullUri = Path.Combine(ApiUri, uri);
                 var serializer = new JavaScriptSerializer();
@@ -278,7 +278,7 @@ namespace VeldaVia
                 // A GUID in its default format has no braces, and EscapeFilterValue
                 // percent-encodes them in search text. session.APIKEY is read even when the URI
                 // has no {0}, so session must be set.
-                var response = handler.GetAsync(string.Format(fullUri, session.APIKEY)).Result;
+                var response = client.GetAsync(string.Format(fullUri, session.APIKEY)).Result;
                 if (response.StatusCode != System.Net.HttpStatusCode.OK)
                 {
                     throw new Exception(response.Content.ReadAsStringAsync().Result);
@@ -292,10 +292,10 @@ namespace VeldaVia
 
         private void Post<T>(string uri, T value)
         {
-            using (var handler = new HttpClient())
+            using (var client = new HttpClient())
             {
                 string fullUri = Path.Combine(ApiUri, uri);
-                var response = handler.PostAsJsonAsync(fullUri, value).Result;
+                var response = client.PostAsJsonAsync(fullUri, value).Result;
 
                 // 204 No Content counts as success here as well as 200. GetData and Download
                 // accept only 200.
@@ -308,10 +308,10 @@ namespace VeldaVia
 
         private void Put<T>(string uri, T value)
         {
-            using (var handler = new HttpClient())
+            using (var client = new HttpClient())
             {
                 string fullUri = Path.Combine(ApiUri, uri);
-                var response = handler.PutAsJsonAsync(fullUri, value).Result;
+                var response = client.PutAsJsonAsync(fullUri, value).Result;
 
                 if (response.StatusCode != System.Net.HttpStatusCode.OK && response.StatusCode != System.Net.HttpStatusCode.NoContent)
                 {
@@ -322,10 +322,10 @@ namespace VeldaVia
 
         private void Delete(string uri)
         {
-            using (var handler = new HttpClient())
+            using (var client = new HttpClient())
             {
                 string fullUri = Path.Combine(ApiUri, uri);
-                var response = handler.DeleteAsync(fullUri).Result;
+                var response = client.DeleteAsync(fullUri).Result;
 
                 if (response.StatusCode != System.Net.HttpStatusCode.OK && response.StatusCode != System.Net.HttpStatusCode.NoContent)
                 {
@@ -341,17 +341,17 @@ namespace VeldaVia
 
         private Stream Download(string uri, string contentType)
         {
-            using (var handler = new HttpClient())
+            using (var client = new HttpClient())
             {
                 // With an empty content type the request carries no Accept header.
                 if (!string.IsNullOrEmpty(contentType))
                 {
-                    handler.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue(contentType));
+                    client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue(contentType));
                 }
 
                 string fullUri = Path.Combine(ApiUri, uri);
 
-                var response = handler.GetAsync(fullUri).Result;
+                var response = client.GetAsync(fullUri).Result;
                 if (response.StatusCode != System.Net.HttpStatusCode.OK)
                 {
                     throw new Exception(response.Content.ReadAsStringAsync().Result);
@@ -373,7 +373,7 @@ namespace VeldaVia
         /// </summary>
         private async Task<HttpResponseMessage> Upload(string uri, Stream stream, string fileName)
         {
-            using (var handler = new HttpClient())
+            using (var client = new HttpClient())
             {
                 string fullUri = Path.Combine(ApiUri, uri);
 
@@ -394,7 +394,7 @@ namespace VeldaVia
                     content.Add(streamContent);
 
 
-                    return await handler.PostAsync(fullUri, content);
+                    return await client.PostAsync(fullUri, content);
                 }
             }
 
@@ -402,7 +402,7 @@ namespace VeldaVia
 
         private HttpResponseMessage UploadSync(string uri, Stream stream, string fileName)
         {
-            using (var handler = new HttpClient())
+            using (var client = new HttpClient())
             {
                 string fullUri = Path.Combine(ApiUri, uri);
 
@@ -423,7 +423,7 @@ namespace VeldaVia
 
                     // Blocks on .Result inside both using blocks. As in Upload, the caller's
                     // stream is disposed with the content and the status is left to the caller.
-                    return handler.PostAsync(fullUri, content).Result;
+                    return client.PostAsync(fullUri, content).Result;
                 }
             }
 
@@ -1089,11 +1089,11 @@ namespace VeldaVia
 
         public void AccessToCompany()
         {
-            using (var handler = new HttpClient())
+            using (var client = new HttpClient())
             {
                 string fullUri = Path.Combine(RootUri, "security/AccessToCompany/?api_key={0}");
 
-                var response = handler.GetAsync(string.Format(fullUri, session.APIKEY)).Result;
+                var response = client.GetAsync(string.Format(fullUri, session.APIKEY)).Result;
                 if (response.StatusCode != System.Net.HttpStatusCode.OK)
                 {
                     throw new Exception(response.Content.ReadAsStringAsync().Result);
@@ -1104,11 +1104,11 @@ namespace VeldaVia
         /// <param name="code">Код доступа к компании</param>
         public void AccessToCompanyUseKey(string code)
         {
-            using (var handler = new HttpClient())
+            using (var client = new HttpClient())
             {
                 string fullUri = Path.Combine(RootUri, "security/AccessToCompanyUseKey/?api_key={0}&code={1}");
 
-                var response = handler.GetAsync(string.Format(fullUri, session.APIKEY, code)).Result;
+                var response = client.GetAsync(string.Format(fullUri, session.APIKEY, code)).Result;
                 if (response.StatusCode != System.Net.HttpStatusCode.OK)
                 {
                     throw new Exception(response.Content.ReadAsStringAsync().Result);
@@ -1119,11 +1119,11 @@ namespace VeldaVia
         /// <param name="id">Идентификатор запроса доступа</param>
         public void AccessToCompanyConfirm(string id)
         {
-            using (var handler = new HttpClient())
+            using (var client = new HttpClient())
             {
                 string fullUri = Path.Combine(RootUri, "security/AccessToCompanyConfirm/?api_key={0}&id={1}");
 
-                var response = handler.GetAsync(string.Format(fullUri, session.APIKEY, id)).Result;
+                var response = client.GetAsync(string.Format(fullUri, session.APIKEY, id)).Result;
                 if (response.StatusCode != System.Net.HttpStatusCode.OK)
                 {
                     throw new Exception(response.Content.ReadAsStringAsync().Result);
