@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
-using CommerceML;
 using CommerceML.Version205;
 
 namespace ZalveVio

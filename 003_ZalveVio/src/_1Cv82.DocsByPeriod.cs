@@ -1,12 +1,6 @@
 using System.Collections.Generic;
-using System.Dynamic;
-using System.Xml.Serialization;
 using System;
 using System.IO;
-using g = System.Collections.Generic;
-using System.Runtime.CompilerServices;
-using CommerceML;
-using Microsoft.CSharp.RuntimeBinder;
 
 namespace ZalveVio
 {

@@ -1,12 +1,7 @@
 namespace ZalveVio
 {
     using System;
-
-    using Microsoft.CSharp.RuntimeBinder;
-    using Binder = Microsoft.CSharp.RuntimeBinder.Binder;
     using System.Collections.Generic;
-    using System.Linq.Expressions;
-    using System.Runtime.CompilerServices;
 
     public partial class _1Cv82 : IDisposable, I1C
     {

@@ -1,12 +1,9 @@
 using System;
-using System.CodeDom;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using Microsoft.CSharp.RuntimeBinder;
 using System.Xml;
-using System.Data;
 
 namespace ZalveVio
 {
