@@ -7,24 +7,24 @@ namespace ZalveVio
     {
         public Dictionary<string, string> GetSuppliers()
         {
-            var text = @"ВЫБРАТЬ
+            var queryText = @"ВЫБРАТЬ
                       Контрагенты.Ссылка
                   ИЗ
                       Справочник.Контрагенты КАК Контрагенты
                   УПОРЯДОЧИТЬ ПО
                       Контрагенты.Наименование";
-            var query = db.NewObject("Запрос", text);
+            var query = db.NewObject("Запрос", queryText);
             var queryResult = query.Выполнить().Выбрать();
-            var list = new Dictionary<string, string>();
+            var suppliers = new Dictionary<string, string>();
             while (queryResult.Следующий())
             {
                 // Dictionary.Add throws on a duplicate key, so each supplier identifier must be
                 // unique.
-                list.Add(
+                suppliers.Add(
                     db.XMLСтрока(db.УникальныйИдентификатор(queryResult.Ссылка)),
                     queryResult.Ссылка.Наименование);
             }
-            return list;
+            return suppliers;
         }
 
         /// <summary>
@@ -33,7 +33,7 @@ namespace ZalveVio
         /// </summary>
         public IEnumerable<dynamic> GetDocuments4SendToQUARAREX(int day)
         {
-            var text = @"ВЫБРАТЬ
+            var queryText = @"ВЫБРАТЬ
                     РеализацияТоваровУслуг.Ссылка
 		        ИЗ
                     Документ.РеализацияТоваровУслуг КАК РеализацияТоваровУслуг
@@ -42,7 +42,7 @@ namespace ZalveVio
                     И РеализацияТоваровУслуг.Проведен = True
                     И РеализацияТоваровУслуг.Дата >= &Дни";
 
-            var query = db.NewObject("Запрос", text);
+            var query = db.NewObject("Запрос", queryText);
             // The cutoff is midnight today minus day days, so day = 0 covers today only and day =
             // 3 reaches back three days.
             query.УстановитьПараметр("Дни", DateTime.Today.AddDays(-1 * day));
@@ -50,9 +50,8 @@ namespace ZalveVio
 
             while (queryResult.Следующий())
             {
-                var doc = GetDocumentById(
+                yield return GetDocumentById(
                     db.XMLСтрока(db.УникальныйИдентификатор(queryResult.Ссылка)));
-                yield return doc;
             }
         }
 

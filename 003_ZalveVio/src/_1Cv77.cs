@@ -16,8 +16,8 @@ namespace ZalveVio
         public _1Cv77(string connectionString)
         {
             this.connectionString = connectionString;
-            Type comObject = ComType.GetTypeFromProgID("V77.ComConnector");
-            this.instance = Activator.CreateInstance(comObject);
+            Type connectorType = ComType.GetTypeFromProgID("V77.ComConnector");
+            this.instance = Activator.CreateInstance(connectorType);
             // Pool settings are applied before Connect, so they affect that connection.
             instance.PoolCapacity = 10;
             instance.PoolTimeout = 60;
@@ -42,10 +42,10 @@ namespace ZalveVio
             filter.Вставить("ДатаНачала", startJournalDate);
             filter.Вставить("ДатаОкончания", endJouranalDate);
             //формирование списка получаемых данных журнала
-            dynamic poches = db.NewObject("Массив");
+            dynamic events = db.NewObject("Массив");
             // Only posting events are exported, and only for the sales document type.
-            poches.Добавить("_$Data$_.Post");
-            filter.Вставить("Событие", poches);
+            events.Добавить("_$Data$_.Post");
+            filter.Вставить("Событие", events);
 
             //формирование массива получаемых объектов метаданных для выгрузки журнала
             dynamic arrMetadata = db.NewObject("Массив");
@@ -103,22 +103,23 @@ namespace ZalveVio
             var path = GetJournal(startDate, endDate);
             var items = GetJournalItems(path);
 
-            var bdy = from a in items
-                      let b = db.NewObject("УникальныйИдентификатор", a)
-                      let c = db.XMLСтрока(b)
-                      select db.НомерИзGUID(c);
-            var final = new List<dynamic>();
-            // The loop runs until bdy is used up; an identifier that resolves to an empty reference
-            // (e.g. a since-deleted document) is skipped. bdy is deferred, so each pass re-runs the
-            // conversion for the remaining items. Skip(1) moves past the identifier just looked up.
-            while (bdy.Any())
+            var numbers = from id in items
+                          let uuid = db.NewObject("УникальныйИдентификатор", id)
+                          let uuidString = db.XMLСтрока(uuid)
+                          select db.НомерИзGUID(uuidString);
+            var documents = new List<dynamic>();
+            // The loop runs until numbers is used up; an identifier that resolves to an empty
+            // reference (e.g. a since-deleted document) is skipped. numbers is deferred, so each pass
+            // re-runs the conversion for the remaining items. Skip(1) moves past the identifier just
+            // looked up.
+            while (numbers.Any())
             {
-                if (!db.ЭтоПустаяСсылка(db.Documents.РеализацияТоваровУслуг.НайтиСсылку(bdy.FirstOrDefault())))
-                    final.Add(db.Documents.РеализацияТоваровУслуг.НайтиСсылку(bdy.FirstOrDefault()));
-                bdy = bdy.Skip(1);
+                if (!db.ЭтоПустаяСсылка(db.Documents.РеализацияТоваровУслуг.НайтиСсылку(numbers.FirstOrDefault())))
+                    documents.Add(db.Documents.РеализацияТоваровУслуг.НайтиСсылку(numbers.FirstOrDefault()));
+                numbers = numbers.Skip(1);
             }
 
-            return final;
+            return documents;
         }
     }
 }
