@@ -20,18 +20,18 @@ namespace ZalveVio
             #endregion
 
             #region Документ
-            Документ da = new Документ();
-            da.Ид = db.XMLСтрока(doc.Ссылка.УникальныйИдентификатор());
-            da.Дата = (DateTime)doc.Ссылка.Дата;
-            da.ХозОперация = ХозОперацияТип.Заказ;
-            da.Номер = doc.Ссылка.Номер;
-            da.Роль = РольТип.Продавец;
-            da.Валюта = doc.Ссылка.ВалютаДокумента.Наименование;
+            Документ document = new Документ();
+            document.Ид = db.XMLСтрока(doc.Ссылка.УникальныйИдентификатор());
+            document.Дата = (DateTime)doc.Ссылка.Дата;
+            document.ХозОперация = ХозОперацияТип.Заказ;
+            document.Номер = doc.Ссылка.Номер;
+            document.Роль = РольТип.Продавец;
+            document.Валюта = doc.Ссылка.ВалютаДокумента.Наименование;
             // Convert.ToString formats with the current culture, so the decimal separator in the
             // rate depends on the machine's settings. Weight, volume and coefficients below behave
             // the same way.
-            da.Курс = Convert.ToString(doc.Ссылка.КурсВзаиморасчетов);
-            da.Сумма = Convert.ToDecimal(doc.Ссылка.СуммаДокумента);
+            document.Курс = Convert.ToString(doc.Ссылка.КурсВзаиморасчетов);
+            document.Сумма = Convert.ToDecimal(doc.Ссылка.СуммаДокумента);
             #endregion
 
             #region Контрагенты
@@ -58,41 +58,41 @@ namespace ZalveVio
             }
 
             // Seller comes first, then buyer.
-            da.Контрагенты = new ДокументКонтрагент[] { kaOrg, kaClient };
+            document.Контрагенты = new ДокументКонтрагент[] { kaOrg, kaClient };
             #endregion
 
             #region Реквизиты
-            da.Время = (DateTime)doc.Ссылка.Дата;
-            da.Комментарий = doc.Комментарий;
+            document.Время = (DateTime)doc.Ссылка.Дата;
+            document.Комментарий = doc.Комментарий;
             #endregion
 
             #region Товары
             var list = new List<ДокументТовар>();
 
             var sum = 0.0m;
-            foreach (var r in doc.Товары)
+            foreach (var line in doc.Товары)
             {
-                var e = new ДокументТовар();
-                e.Ид = db.XMLСтрока(r.Номенклатура.Ссылка.УникальныйИдентификатор());
-                e.Артикул = r.Номенклатура.Артикул;
-                e.Наименование = r.Номенклатура.Наименование;
-                e.БазоваяЕдиница = new ТоварБазоваяЕдиница
+                var product = new ДокументТовар();
+                product.Ид = db.XMLСтрока(line.Номенклатура.Ссылка.УникальныйИдентификатор());
+                product.Артикул = line.Номенклатура.Артикул;
+                product.Наименование = line.Номенклатура.Наименование;
+                product.БазоваяЕдиница = new ТоварБазоваяЕдиница
                 {
-                    Код = r.Номенклатура.БазоваяЕдиницаИзмерения.Код,
-                    НаименованиеПолное = r.Номенклатура.БазоваяЕдиницаИзмерения.НаименованиеПолное,
-                    МеждународноеСокращение = r.Номенклатура.БазоваяЕдиницаИзмерения.МеждународноеСокращение
+                    Код = line.Номенклатура.БазоваяЕдиницаИзмерения.Код,
+                    НаименованиеПолное = line.Номенклатура.БазоваяЕдиницаИзмерения.НаименованиеПолное,
+                    МеждународноеСокращение = line.Номенклатура.БазоваяЕдиницаИзмерения.МеждународноеСокращение
                 };
 
-                var pWeight = new ЗначениеРеквизита { Наименование = "Вес", Значение = new string[] { Convert.ToString(r.ЕдиницаИзмерения.Вес) } };
-                var pVolume = new ЗначениеРеквизита { Наименование = "Объем", Значение = new string[] { Convert.ToString(r.ЕдиницаИзмерения.Объем) } };
+                var pWeight = new ЗначениеРеквизита { Наименование = "Вес", Значение = new string[] { Convert.ToString(line.ЕдиницаИзмерения.Вес) } };
+                var pVolume = new ЗначениеРеквизита { Наименование = "Объем", Значение = new string[] { Convert.ToString(line.ЕдиницаИзмерения.Объем) } };
 
 
-                e.БазоваяЕдиница.Пересчет = new ТоварБазоваяЕдиницаПересчет[]
+                product.БазоваяЕдиница.Пересчет = new ТоварБазоваяЕдиницаПересчет[]
                 {
                     new ТоварБазоваяЕдиницаПересчет
                     {
-                        Единица = r.ЕдиницаИзмерения.Наименование,
-                        Коэффициент = Convert.ToString(r.ЕдиницаИзмерения.Коэффициент),
+                        Единица = line.ЕдиницаИзмерения.Наименование,
+                        Коэффициент = Convert.ToString(line.ЕдиницаИзмерения.Коэффициент),
                         ДополнительныеДанные = new[]
                         {
                             pWeight, pVolume
@@ -103,58 +103,58 @@ namespace ZalveVio
                 var vatRate = new ТоварСтавкаНалога { Наименование = "НДС" };
                 // Only the НДС18 code gets a rate. For any other code, Ставка is left unset and
                 // only the tax name is written.
-                if ((string)db.XMLСтрока(r.СтавкаНДС) == "НДС18")
+                if ((string)db.XMLСтрока(line.СтавкаНДС) == "НДС18")
                     vatRate.Ставка = "18%";
-                e.СтавкиНалогов = new ТоварСтавкаНалога[] { vatRate };
+                product.СтавкиНалогов = new ТоварСтавкаНалога[] { vatRate };
 
-                e.ЗначенияРеквизитов = new ЗначениеРеквизита[]
+                product.ЗначенияРеквизитов = new ЗначениеРеквизита[]
                 {
                     new ЗначениеРеквизита
                     {
-                        Наименование = "ВидНоменклатуры", Значение = new string[] {Convert.ToString(r.Номенклатура.ВидНоменклатуры.Наименование)}
+                        Наименование = "ВидНоменклатуры", Значение = new string[] {Convert.ToString(line.Номенклатура.ВидНоменклатуры.Наименование)}
                     },
                     new ЗначениеРеквизита
                     {
-                        Наименование = "ТипНоменклатуры", Значение = new string[] {db.XMLСтрока(r.Номенклатура.ВидНоменклатуры.ТипНоменклатуры)}
+                        Наименование = "ТипНоменклатуры", Значение = new string[] {db.XMLСтрока(line.Номенклатура.ВидНоменклатуры.ТипНоменклатуры)}
                     },
                     new ЗначениеРеквизита
                     {
-                        Наименование = "НаименованиеКраткое", Значение = new string[] {Convert.ToString(r.Номенклатура.Наименование)}
+                        Наименование = "НаименованиеКраткое", Значение = new string[] {Convert.ToString(line.Номенклатура.Наименование)}
                     },
                     new ЗначениеРеквизита
                     {
-                        Наименование = "НаименованиеПолное", Значение = new string[] {Convert.ToString(r.Номенклатура.НаименованиеПолное)}
+                        Наименование = "НаименованиеПолное", Значение = new string[] {Convert.ToString(line.Номенклатура.НаименованиеПолное)}
                     }
                 };
 
                 // Every line points to a catalog identified by the seller organisation's
                 // identifier.
-                e.ИдКаталога = db.XMLСтрока(doc.Ссылка.Организация.Ссылка.УникальныйИдентификатор());
+                product.ИдКаталога = db.XMLСтрока(doc.Ссылка.Организация.Ссылка.УникальныйИдентификатор());
 
-                e.ЦенаЗаЕдиницу = Convert.ToDecimal(r.Цена);
+                product.ЦенаЗаЕдиницу = Convert.ToDecimal(line.Цена);
                 // XmlSerializer writes these value-type elements only when their Specified flag is
                 // true, so dropping a flag silently removes the element.
-                e.ЦенаЗаЕдиницуSpecified = true;
-                e.Количество = (decimal)r.Количество;
-                e.КоличествоSpecified = true;
-                e.Сумма = Convert.ToDecimal(r.Сумма);
-                e.СуммаSpecified = true;
-                e.Единица = Convert.ToString(r.ЕдиницаИзмерения.Наименование);
-                e.Коэффициент = Convert.ToString(r.Коэффициент);
+                product.ЦенаЗаЕдиницуSpecified = true;
+                product.Количество = (decimal)line.Количество;
+                product.КоличествоSpecified = true;
+                product.Сумма = Convert.ToDecimal(line.Сумма);
+                product.СуммаSpecified = true;
+                product.Единица = Convert.ToString(line.ЕдиницаИзмерения.Наименование);
+                product.Коэффициент = Convert.ToString(line.Коэффициент);
                 #region Налоги
                 var taxRow = new ДокументТоварНалог();
                 taxRow.Наименование = "НДС";
                 // The document's VAT-included flag is copied to each line and to the total, so
                 // they always agree.
                 taxRow.УчтеноВСумме = doc.Ссылка.СуммаВключаетНДС;
-                taxRow.Сумма = Convert.ToDecimal(r.СуммаНДС);
+                taxRow.Сумма = Convert.ToDecimal(line.СуммаНДС);
                 sum += taxRow.Сумма;
-                e.Налоги = new ДокументТоварНалог[] { taxRow };
+                product.Налоги = new ДокументТоварНалог[] { taxRow };
                 #endregion
 
-                list.Add(e);
+                list.Add(product);
             }
-            da.Товары = list.ToArray();
+            document.Товары = list.ToArray();
             #endregion
 
             #region Налоги
@@ -165,10 +165,10 @@ namespace ZalveVio
             // For example, lines with 18.00 and 36.00 give 54.00. With no goods lines it is 0 and
             // Товары is an empty array.
             tax.Сумма = sum;
-            da.Налоги = new ДокументНалог[] { tax };
+            document.Налоги = new ДокументНалог[] { tax };
             #endregion
 
-            ci.Items = new Документ[] { da };
+            ci.Items = new Документ[] { document };
             return ci;
 
         }

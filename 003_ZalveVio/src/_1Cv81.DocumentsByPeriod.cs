@@ -14,17 +14,17 @@ namespace ZalveVio
         public IEnumerable<object> GetDocumentsByPeriod(DateTime startDate, DateTime endDate)
         {
             // Because this method is an iterator, the journal is only built when enumeration
-            // starts, not when GetDocument is called.
-            var _filename = GetJournal(startDate, endDate);
-            var _ids = GetJournalItems(_filename);
+            // starts, not when GetDocumentsByPeriod is called.
+            var journalPath = GetJournal(startDate, endDate);
+            var ids = GetJournalItems(journalPath);
             // Чистим данные
-            if (System.IO.File.Exists(_filename))
-                System.IO.File.Delete(_filename);
+            if (System.IO.File.Exists(journalPath))
+                System.IO.File.Delete(journalPath);
 
             // Each document is fetched only as the caller advances, so stopping early skips the
             // remaining fetches.
-            foreach (var _id in _ids)
-                yield return GetDocumentById(_id);
+            foreach (var id in ids)
+                yield return GetDocumentById(id);
         }
     }
 }

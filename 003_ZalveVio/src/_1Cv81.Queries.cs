@@ -12,32 +12,32 @@ namespace ZalveVio
         /// </summary>
         public Dictionary<string, string> GetSuppliers()
         {
-            string query = @"ВЫБРАТЬ
+            string queryText = @"ВЫБРАТЬ
                       Контрагенты.Ссылка
                   ИЗ
                       Справочник.Контрагенты КАК Контрагенты
                   УПОРЯДОЧИТЬ ПО
                       Контрагенты.Наименование";
 
-            dynamic q = db.NewObject("Запрос", query);
+            dynamic query = db.NewObject("Запрос", queryText);
 
-            dynamic result = q.Выполнить().Выбрать();
+            dynamic result = query.Выполнить().Выбрать();
 
-            Dictionary<string, string> refs = new Dictionary<string, string>();
+            Dictionary<string, string> suppliers = new Dictionary<string, string>();
 
             while (result.Следующий())
             {
 
-                refs.Add(db.XMLСтрока(db.УникальныйИдентификатор(result.Ссылка)), result.Ссылка.Наименование);
+                suppliers.Add(db.XMLСтрока(db.УникальныйИдентификатор(result.Ссылка)), result.Ссылка.Наименование);
 
             }
 
-            return refs;
+            return suppliers;
         }
 
         public IEnumerable<object> GetDocumentsByDay(int day)
         {
-            string query = @"ВЫБРАТЬ
+            string queryText = @"ВЫБРАТЬ
                     РеализацияТоваровУслуг.Ссылка
 		        ИЗ
                     Документ.РеализацияТоваровУслуг КАК РеализацияТоваровУслуг
@@ -46,13 +46,13 @@ namespace ZalveVio
                     И РеализацияТоваровУслуг.Проведен = True
                     И РеализацияТоваровУслуг.Дата >= &Дни";
 
-            dynamic q = db.NewObject("Запрос", query);
+            dynamic query = db.NewObject("Запрос", queryText);
 
             // Posted sales documents dated on or after midnight that many days before today are
             // returned. A day of 0 means today only.
-            q.УстановитьПараметр("Дни", DateTime.Today.AddDays(day * -1));
+            query.УстановитьПараметр("Дни", DateTime.Today.AddDays(day * -1));
 
-            dynamic result = q.Выполнить().Выбрать();
+            dynamic result = query.Выполнить().Выбрать();
 
             // The iterator is lazy, so the query runs on first enumeration and needs db alive
             // until then, not after Dispose.

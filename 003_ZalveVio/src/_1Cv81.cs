@@ -24,8 +24,8 @@ namespace ZalveVio
 			this.connectionString = connectionString;
 			// Late-bound COM activation; fails here if the 8.1 connector is not registered on this
 			// machine.
-			Type typeFromProgID = ComType.GetTypeFromProgID("V81.ComConnector");
-			instance = Activator.CreateInstance(typeFromProgID);
+			Type connectorType = ComType.GetTypeFromProgID("V81.ComConnector");
+			instance = Activator.CreateInstance(connectorType);
 			instance.PoolCapacity = 10;
 			instance.PoolTimeout = 60;
 			instance.MaxConnections = 2;
@@ -35,13 +35,13 @@ namespace ZalveVio
 
 		private string GetJournal(DateTime startJournalDate, DateTime endJouranalDate)
 		{
-			string path = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "EvntLog");
+			string directory = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "EvntLog");
 			// File is named by the end date to the second, so two exports with the same end date
 			// overwrite each other.
-			string text = Path.Combine(path, endJouranalDate.ToString("yyyyMMddHHmmss") + ".xml");
-			if (!Directory.Exists(path))
+			string filePath = Path.Combine(directory, endJouranalDate.ToString("yyyyMMddHHmmss") + ".xml");
+			if (!Directory.Exists(directory))
 			{
-				Directory.CreateDirectory(path);
+				Directory.CreateDirectory(directory);
 			}
 			dynamic filter = db.NewObject("Структура");
 			filter.Вставить("ДатаНачала", startJournalDate);
@@ -54,8 +54,8 @@ namespace ZalveVio
 			dynamic metadata = db.NewObject("Массив");
 			metadata.Добавить(db.Метаданные.Документы.РеализацияТоваровУслуг);
 			filter.Вставить("Метаданные", metadata);
-			db.ВыгрузитьЖурналРегистрации(text, filter);
-			return text;
+			db.ВыгрузитьЖурналРегистрации(filePath, filter);
+			return filePath;
 		}
 
 		private IEnumerable<string> GetJournalItems(string path)
@@ -74,9 +74,8 @@ namespace ZalveVio
 
 		public object GetDocumentById(string id)
 		{
-			dynamic documents = db.Документы.РеализацияТоваровУслуг;
 			// Builds a reference from the identifier string without reading the document.
-			return documents.ПолучитьСсылку(db.NewObject("УникальныйИдентификатор", id));
+			return db.Документы.РеализацияТоваровУслуг.ПолучитьСсылку(db.NewObject("УникальныйИдентификатор", id));
 		}
 	}
 }
