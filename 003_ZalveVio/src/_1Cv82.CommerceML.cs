@@ -16,25 +16,25 @@ namespace ZalveVio {
             res.ВерсияСхемы = "2.05";
             res.ДатаФормирования = DateTime.Now;
 
-            Version.Документ dox = new Version.Документ();
+            Version.Документ document = new Version.Документ();
             try {
-                dox.Ид = db.XMLСтрока(doc.Ссылка.УникальныйИдентификатор());
+                document.Ид = db.XMLСтрока(doc.Ссылка.УникальныйИдентификатор());
             } catch {
                 throw new Exception("Ошибка получения идентификатора документа");
             }
             try {
-                dox.Дата = (DateTime)(doc.Ссылка.Дата);
-                dox.Время = (DateTime)(doc.Ссылка.Дата);
+                document.Дата = (DateTime)(doc.Ссылка.Дата);
+                document.Время = (DateTime)(doc.Ссылка.Дата);
             } catch {
                 throw new Exception("Ошибка получения даты документа");
             }
-            dox.ХозОперация = Version.ХозОперацияТип.Заказ;
+            document.ХозОперация = Version.ХозОперацияТип.Заказ;
             try {
-                dox.Номер = doc.Ссылка.Номер;
+                document.Номер = doc.Ссылка.Номер;
             } catch {
                 throw new Exception("Ошибка получения номера документа");
             }
-            dox.Роль = Version.РольТип.Продавец;
+            document.Роль = Version.РольТип.Продавец;
             try {
                 // Only the first two characters of confVersion choose the field paths; any prefix
                 // other than "10" or "11" matches no case, so the currency stays unset without an
@@ -42,30 +42,30 @@ namespace ZalveVio {
                 // currency error.
                 switch (confVersion.Substring(0, 2)) {
                     case "10":
-                        dox.Валюта = doc.Ссылка.ВалютаДокумента.Наименование;
+                        document.Валюта = doc.Ссылка.ВалютаДокумента.Наименование;
                         break;
                     case "11":
-                        dox.Валюта = doc.Ссылка.Валюта.Наименование;
+                        document.Валюта = doc.Ссылка.Валюта.Наименование;
                         break;
                 }
             } catch {
                 throw new Exception("Ошибка получения валюты документа");
             }
             try {
-                dox.Сумма = Convert.ToDecimal(doc.Ссылка.СуммаДокумента);
+                document.Сумма = Convert.ToDecimal(doc.Ссылка.СуммаДокумента);
             } catch {
                 throw new Exception("Ошибка получения суммы документа");
             }
             try {
-                dox.Комментарий = doc.Комментарий;
+                document.Комментарий = doc.Комментарий;
             } catch {
                 throw new Exception("Ошибка получения комментария документа");
             }
-            var prod = new Version.ДокументКонтрагент();
-            prod.Роль = Version.РольТип.Продавец;
+            var seller = new Version.ДокументКонтрагент();
+            seller.Роль = Version.РольТип.Продавец;
             try {
-                prod.Ид = db.XMLСтрока(doc.Ссылка.Организация.Ссылка.УникальныйИдентификатор());
-                prod.Наименование = doc.Ссылка.Организация.Наименование;
+                seller.Ид = db.XMLСтрока(doc.Ссылка.Организация.Ссылка.УникальныйИдентификатор());
+                seller.Наименование = doc.Ссылка.Организация.Наименование;
             } catch {
                 throw new Exception("Ошибка получения данных продавца");
             }
@@ -91,18 +91,18 @@ namespace ZalveVio {
                 throw new Exception("Ошибка получения данных грузополучателя");
             }
             // Seller comes first and buyer second in the counterparty array.
-            dox.Контрагенты = new Version.ДокументКонтрагент[] { prod, buyer };
-            var nalYe = new Version.ДокументНалог();
-            nalYe.Наименование = "НДС";
+            document.Контрагенты = new Version.ДокументКонтрагент[] { seller, buyer };
+            var documentTax = new Version.ДокументНалог();
+            documentTax.Наименование = "НДС";
             try {
                 // The two generations name the VAT-included flag differently; the value is copied
                 // to every line's tax so header and lines agree.
                 switch (confVersion.Substring(0, 2)) {
                     case "10":
-                        nalYe.УчтеноВСумме = doc.Ссылка.СуммаВключаетНДС;
+                        documentTax.УчтеноВСумме = doc.Ссылка.СуммаВключаетНДС;
                         break;
                     case "11":
-                        nalYe.УчтеноВСумме = doc.Ссылка.ЦенаВключаетНДС;
+                        documentTax.УчтеноВСумме = doc.Ссылка.ЦенаВключаетНДС;
                         break;
                 }
             } catch {
@@ -151,19 +151,19 @@ namespace ZalveVio {
                 } catch {
                     throw new Exception("Ошибка получения базовой единицы номенклатуры");
                 }
-                Version.ТоварБазоваяЕдиницаПересчет pb = new Version.ТоварБазоваяЕдиницаПересчет();
+                Version.ТоварБазоваяЕдиницаПересчет conversion = new Version.ТоварБазоваяЕдиницаПересчет();
                 try {
                     // Generation "10" reads the unit and factor directly from the line, generation
                     // "11" reads them from the line's packaging.
                     switch (confVersion.Substring(0, 2)) {
                         case "10":
-                            pb.Единица = nom.ЕдиницаИзмерения.Наименование;
-                            pb.Коэффициент = Convert.ToString(nom.ЕдиницаИзмерения.Коэффициент);
+                            conversion.Единица = nom.ЕдиницаИзмерения.Наименование;
+                            conversion.Коэффициент = Convert.ToString(nom.ЕдиницаИзмерения.Коэффициент);
                             break;
 
                         case "11":
-                            pb.Единица = nom.Упаковка.ЕдиницаИзмерения.Наименование;
-                            pb.Коэффициент = Convert.ToString(nom.Упаковка.Коэффициент);
+                            conversion.Единица = nom.Упаковка.ЕдиницаИзмерения.Наименование;
+                            conversion.Коэффициент = Convert.ToString(nom.Упаковка.Коэффициент);
                             break;
                     }
                 } catch {
@@ -201,8 +201,8 @@ namespace ZalveVio {
                 }
                 // Weight and volume travel as extra data on the conversion entry, in that order,
                 // rather than as item properties.
-                pb.ДополнительныеДанные = new[] { weight, volume };
-                item.БазоваяЕдиница.Пересчет = new[] { pb };
+                conversion.ДополнительныеДанные = new[] { weight, volume };
+                item.БазоваяЕдиница.Пересчет = new[] { conversion };
                 Version.ТоварСтавкаНалога stavkaNds = new Version.ТоварСтавкаНалога();
                 stavkaNds.Наименование = "НДС";
                 string nds;
@@ -244,41 +244,41 @@ namespace ZalveVio {
                         break;
                 }
                 item.СтавкиНалогов = new[] { stavkaNds };
-                Version.ЗначениеРеквизита typenoma;
+                Version.ЗначениеРеквизита itemKind;
                 try {
-                    typenoma = new Version.ЗначениеРеквизита();
-                    typenoma.Значение = new string[] { Convert.ToString(nom.Номенклатура.ВидНоменклатуры.Наименование) };
-                    typenoma.Наименование = "ВидНоменклатуры";
+                    itemKind = new Version.ЗначениеРеквизита();
+                    itemKind.Значение = new string[] { Convert.ToString(nom.Номенклатура.ВидНоменклатуры.Наименование) };
+                    itemKind.Наименование = "ВидНоменклатуры";
                 } catch {
                     throw new Exception("Ошибка получения вида номенклатуры");
                 }
-                Version.ЗначениеРеквизита numnoma;
+                Version.ЗначениеРеквизита itemType;
                 try {
-                    numnoma = new Version.ЗначениеРеквизита();
-                    numnoma.Значение = new string[] { db.XMLСтрока(nom.Номенклатура.ВидНоменклатуры.ТипНоменклатуры) };
-                    numnoma.Наименование = "ТипНоменклатуры";
+                    itemType = new Version.ЗначениеРеквизита();
+                    itemType.Значение = new string[] { db.XMLСтрока(nom.Номенклатура.ВидНоменклатуры.ТипНоменклатуры) };
+                    itemType.Наименование = "ТипНоменклатуры";
                 } catch {
                     throw new Exception("Ошибка получения типа номенклатуры");
                 }
-                Version.ЗначениеРеквизита shname;
+                Version.ЗначениеРеквизита shortName;
                 try {
-                    shname = new Version.ЗначениеРеквизита();
+                    shortName = new Version.ЗначениеРеквизита();
                     // The short name repeats Наименование, the same value already placed in
                     // item.Наименование.
-                    shname.Значение = new string[] { Convert.ToString(nom.Номенклатура.Наименование) };
-                    shname.Наименование = "НаименованиеКраткое";
+                    shortName.Значение = new string[] { Convert.ToString(nom.Номенклатура.Наименование) };
+                    shortName.Наименование = "НаименованиеКраткое";
                 } catch {
                     throw new Exception("Ошибка получения краткого наименования номенклатуры");
                 }
-                Version.ЗначениеРеквизита fname;
+                Version.ЗначениеРеквизита fullName;
                 try {
-                    fname = new Version.ЗначениеРеквизита();
-                    fname.Значение = new string[] { Convert.ToString(nom.Номенклатура.НаименованиеПолное) };
-                    fname.Наименование = "НаименованиеПолное";
+                    fullName = new Version.ЗначениеРеквизита();
+                    fullName.Значение = new string[] { Convert.ToString(nom.Номенклатура.НаименованиеПолное) };
+                    fullName.Наименование = "НаименованиеПолное";
                 } catch {
                     throw new Exception("Ошибка получения полного наименования номенклатуры");
                 }
-                item.ЗначенияРеквизитов = new[] { typenoma, numnoma, shname, fname };
+                item.ЗначенияРеквизитов = new[] { itemKind, itemType, shortName, fullName };
                 try {
                     // The catalog identifier is the organization's identifier, so it equals the
                     // seller's Ид on every line.
@@ -339,28 +339,28 @@ namespace ZalveVio {
                 } catch {
                     throw new Exception("Ошибка получения коэффициента номенклатуры");
                 }
-                var nalItem = new Version.ДокументТоварНалог();
-                nalItem.Наименование = "НДС";
-                nalItem.УчтеноВСумме = nalYe.УчтеноВСумме;
+                var itemTax = new Version.ДокументТоварНалог();
+                itemTax.Наименование = "НДС";
+                itemTax.УчтеноВСумме = documentTax.УчтеноВСумме;
                 try {
-                    nalItem.Сумма = Convert.ToDecimal(nom.СуммаНДС);
+                    itemTax.Сумма = Convert.ToDecimal(nom.СуммаНДС);
                 } catch {
                     throw new Exception("Ошибка получения параметра строки СуммаНДС");
                 }
                 // The header VAT total is the running sum of the line VAT amounts, e.g. lines of
                 // 18.00 and 9.00 give 27.00; it starts from the default zero of a fresh
                 // ДокументНалог.
-                nalYe.Сумма = nalYe.Сумма + nalItem.Сумма;
-                item.Налоги = new[] { nalItem };
+                documentTax.Сумма = documentTax.Сумма + itemTax.Сумма;
+                item.Налоги = new[] { itemTax };
                 list.Add(item);
             }
-            dox.Товары = list.ToArray();
+            document.Товары = list.ToArray();
 
             // The header tax is attached only after the loop so it carries the finished total; an
             // order with no lines gets a zero total and an empty item array.
-            dox.Налоги = new[] { nalYe };
+            document.Налоги = new[] { documentTax };
 
-            res.Items = new[] { dox };
+            res.Items = new[] { document };
 
             return res;
         }

@@ -12,21 +12,19 @@ namespace ZalveVio
         /// </summary>
         public IEnumerable<dynamic> GetDocs(DateTime startDate, DateTime endDate)
         {
-            string testJournalXmlPath = GetJournal(startDate, endDate);
+            string journalPath = GetJournal(startDate, endDate);
 
-            IEnumerable<string> JournalIds = GetJournalItems(testJournalXmlPath);
+            IEnumerable<string> journalIds = GetJournalItems(journalPath);
 
-            // The journal file is deleted before any document is read, so JournalIds must not read
+            // The journal file is deleted before any document is read, so journalIds must not read
             // the file after this point.
-            if (File.Exists(testJournalXmlPath))
-                File.Delete(testJournalXmlPath);
+            if (File.Exists(journalPath))
+                File.Delete(journalPath);
 
-            foreach (string JournalId in JournalIds)
+            foreach (string journalId in journalIds)
             {
                 // Each document is fetched only when the caller asks for the next item.
-                dynamic document = this.GetDocumentById(JournalId);
-
-                yield return document; //берёт один элеменст коллекции, обрабатывает его и выдаёт , с остановкой, перед взятием следуюго
+                yield return this.GetDocumentById(journalId); //берёт один элеменст коллекции, обрабатывает его и выдаёт , с остановкой, перед взятием следуюго
             }
         }
     }

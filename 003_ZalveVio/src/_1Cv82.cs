@@ -41,14 +41,14 @@ namespace ZalveVio
         /// <returns>Полное имя файла</returns>
         private string GetJournal(DateTime startJournalDate, DateTime endJouranalDate)
         {
-            var outName = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "EvntLog");
+            var outDirectory = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "EvntLog");
             // The file is named by the end date to the second (24-hour clock), so only two exports
             // with the same end time share a name.
-            var outFileName = Path.Combine(outName, endJouranalDate.ToString("yyyyMMddHHmmss") + ".xml");
+            var outFileName = Path.Combine(outDirectory, endJouranalDate.ToString("yyyyMMddHHmmss") + ".xml");
 
-            if (!Directory.Exists(outName))
+            if (!Directory.Exists(outDirectory))
             {
-                Directory.CreateDirectory(outName);
+                Directory.CreateDirectory(outDirectory);
             }
 
             // The filter keeps only posting events for the sales document type within the given
@@ -57,14 +57,14 @@ namespace ZalveVio
             filter.Вставить("ДатаНачала", startJournalDate);
             filter.Вставить("ДатаОкончания", endJouranalDate);
 
-            dynamic uuids = this.db.NewObject("Массив");
-            uuids.Добавить("_$Data$_.Post");
+            dynamic events = this.db.NewObject("Массив");
+            events.Добавить("_$Data$_.Post");
 
-            filter.Вставить("Событие", uuids);
+            filter.Вставить("Событие", events);
 
-            dynamic metadataUuids = this.db.NewObject("Массив");
-            metadataUuids.Добавить(this.db.Метаданные.Документы.РеализацияТоваровУслуг);
-            filter.Вставить("Метаданные", metadataUuids);
+            dynamic metadata = this.db.NewObject("Массив");
+            metadata.Добавить(this.db.Метаданные.Документы.РеализацияТоваровУслуг);
+            filter.Вставить("Метаданные", metadata);
 
             this.db.ВыгрузитьЖурналРегистрации(outFileName, filter);
 
