@@ -27,12 +27,12 @@ namespace ZalveVio
             catch { if (System.Runtime.InteropServices.Marshal.IsComObject(instance)) System.Runtime.InteropServices.Marshal.ReleaseComObject(instance); throw; }
         }
 
-        private string GetJournal(DateTime startJournalDate, DateTime endJouranalDate)
+        private string GetJournal(DateTime startJournalDate, DateTime endJournalDate)
         {
             //получение пути к рабочей папке приложения
             string workingDirectory = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "EvntLog");
             //получение полного пути к файлу журнала
-            string filePath = Path.Combine(workingDirectory, endJouranalDate.ToString("yyyyMMddHHmmss")+".xml");
+            string filePath = Path.Combine(workingDirectory, endJournalDate.ToString("yyyyMMddHHmmss")+".xml");
 
             //проверка наличия папки для записи журнала
             if (!Directory.Exists(workingDirectory)) { Directory.CreateDirectory(workingDirectory); }
@@ -40,7 +40,7 @@ namespace ZalveVio
             //создание структуры для параметров извлечения журнала
             dynamic filter = db.NewObject("Структура");
             filter.Вставить("ДатаНачала", startJournalDate);
-            filter.Вставить("ДатаОкончания", endJouranalDate);
+            filter.Вставить("ДатаОкончания", endJournalDate);
             //формирование списка получаемых данных журнала
             dynamic events = db.NewObject("Массив");
             // Only posting events are exported, and only for the sales document type.

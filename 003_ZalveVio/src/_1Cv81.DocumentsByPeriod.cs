@@ -10,7 +10,7 @@ namespace ZalveVio
         /// </summary>
         /// <param name="startDate">Дата начала</param>
         /// <param name="endDate">Дата окончания</param>
-        /// <returns>XML</returns>
+        /// <returns>Документы</returns>
         public IEnumerable<object> GetDocumentsByPeriod(DateTime startDate, DateTime endDate)
         {
             // Because this method is an iterator, the journal is only built when enumeration

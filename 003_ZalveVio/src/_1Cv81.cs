@@ -33,19 +33,19 @@ namespace ZalveVio
 			catch { if (System.Runtime.InteropServices.Marshal.IsComObject(instance)) System.Runtime.InteropServices.Marshal.ReleaseComObject(instance); throw; }
 		}
 
-		private string GetJournal(DateTime startJournalDate, DateTime endJouranalDate)
+		private string GetJournal(DateTime startJournalDate, DateTime endJournalDate)
 		{
 			string directory = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "EvntLog");
 			// File is named by the end date to the second, so two exports with the same end date
 			// overwrite each other.
-			string filePath = Path.Combine(directory, endJouranalDate.ToString("yyyyMMddHHmmss") + ".xml");
+			string filePath = Path.Combine(directory, endJournalDate.ToString("yyyyMMddHHmmss") + ".xml");
 			if (!Directory.Exists(directory))
 			{
 				Directory.CreateDirectory(directory);
 			}
 			dynamic filter = db.NewObject("Структура");
 			filter.Вставить("ДатаНачала", startJournalDate);
-			filter.Вставить("ДатаОкончания", endJouranalDate);
+			filter.Вставить("ДатаОкончания", endJournalDate);
 			dynamic events = db.NewObject("Массив");
 			// Restricts the export to posting events only, and the metadata filter below limits
 			// them to sales documents.

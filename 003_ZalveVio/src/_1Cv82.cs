@@ -37,14 +37,14 @@ namespace ZalveVio
         /// Выгружает журнал регистрации из базы
         /// </summary>
         /// <param name="startJournalDate">Дата начала</param>
-        /// <param name="endJouranalDate">Дата окончания</param>
+        /// <param name="endJournalDate">Дата окончания</param>
         /// <returns>Полное имя файла</returns>
-        private string GetJournal(DateTime startJournalDate, DateTime endJouranalDate)
+        private string GetJournal(DateTime startJournalDate, DateTime endJournalDate)
         {
             var outDirectory = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "EvntLog");
             // The file is named by the end date to the second (24-hour clock), so only two exports
             // with the same end time share a name.
-            var outFileName = Path.Combine(outDirectory, endJouranalDate.ToString("yyyyMMddHHmmss") + ".xml");
+            var outFileName = Path.Combine(outDirectory, endJournalDate.ToString("yyyyMMddHHmmss") + ".xml");
 
             if (!Directory.Exists(outDirectory))
             {
@@ -55,7 +55,7 @@ namespace ZalveVio
             // date range.
             dynamic filter = this.db.NewObject("Структура");
             filter.Вставить("ДатаНачала", startJournalDate);
-            filter.Вставить("ДатаОкончания", endJouranalDate);
+            filter.Вставить("ДатаОкончания", endJournalDate);
 
             dynamic events = this.db.NewObject("Массив");
             events.Добавить("_$Data$_.Post");
