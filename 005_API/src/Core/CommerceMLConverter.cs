@@ -259,8 +259,8 @@ namespace API.Core
                 Комментарий = invoice.LOCATION.NOTE
             };
 
-            // The exported document always lists exactly two parties: the buyer first, then the
-            // seller.
+            // The exported document always lists exactly two parties: the seller first, then the
+            // buyer.
             documnet.Контрагенты = new ДокументКонтрагент[]
             {
                 company,
