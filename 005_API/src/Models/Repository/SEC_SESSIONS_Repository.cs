@@ -48,7 +48,7 @@ namespace API.Models.Repository
                          .Select(r => r.COMPANY)
                          .ToList();
 
-            SEC_SESSIONS session = _entities.SEC_SESSIONS
+            SEC_SESSIONS lastSession = _entities.SEC_SESSIONS
                            .Include("COMPANY")
                            .Where(r => r.USER_GUID == user.GUID_RECORD)
                            .OrderByDescending(r => r.LOGON_DATETIME)
@@ -59,12 +59,12 @@ namespace API.Models.Repository
             {
                 company = companies.FirstOrDefault();
             }
-            if (session != null && companies.Contains(session.COMPANY)) 
+            if (lastSession != null && companies.Contains(lastSession.COMPANY)) 
             {
-                company = session.COMPANY;
+                company = lastSession.COMPANY;
             }
 
-            SEC_SESSIONS sesssion = new SEC_SESSIONS
+            SEC_SESSIONS newSession = new SEC_SESSIONS
             {
                 GUID_RECORD = System.Guid.NewGuid(),
                 USER_GUID = user.GUID_RECORD,
@@ -74,13 +74,13 @@ namespace API.Models.Repository
                 APIKEY = api_key
             };
 
-            Add(sesssion);
+            Add(newSession);
             Save();
 
-            sesssion.USER = user;
-            sesssion.COMPANY = company;
+            newSession.USER = user;
+            newSession.COMPANY = company;
 
-            return sesssion;
+            return newSession;
         }
 
         /// <summary>
