@@ -9,13 +9,13 @@ namespace API.Models.Repository
     {
         public static IGenericRepository<T> Create()
         {
-            var Repository = AppDomain.CurrentDomain.GetAssemblies().ToList().SelectMany(s => s.GetTypes())
+            var repositoryType = AppDomain.CurrentDomain.GetAssemblies().ToList().SelectMany(s => s.GetTypes())
                 .Where(r => typeof(IGenericRepository<T>).IsAssignableFrom(r)).FirstOrDefault();
 
-            if (Repository == null)
+            if (repositoryType == null)
                 throw new Exception("Репозиторий для метода не реализован");
 
-            return (IGenericRepository<T>)Activator.CreateInstance(Repository);
+            return (IGenericRepository<T>)Activator.CreateInstance(repositoryType);
         }
     }
 }
