@@ -144,7 +144,7 @@ namespace API.Models.Repository
             var SupplierItem = _entities.WH_ITEMS.SingleOrDefault(r => r.GUID_RECORD == SUPPLIER_ITEM_GUID);
             if (Item == null || SupplierItem == null) throw new Exception("Товар не найден");
 
-            var Cost = _entities.WH_COMPANIES.Where(r => !r.OWNER_GUID.HasValue).ToList();
+            var companies = _entities.WH_COMPANIES.Where(r => !r.OWNER_GUID.HasValue).ToList();
 
             string SQL = @"
             DECLARE
@@ -223,9 +223,9 @@ namespace API.Models.Repository
                 SupplierItem.GUID_RECORD, 
                 Item.COMPANY_GUID,
                 SupplierItem.COMPANY_GUID, 
-                String.Join(", ", Cost.Select(r => string.Format("[{0}] = ISNULL([{0}], (SELECT [{0}] FROM WH_ITEMS_MAPPING WHERE GUID_RECORD = @RIGHT_GUID_RECORD))", r.GUID_RECORD.ToString()))));
+                String.Join(", ", companies.Select(r => string.Format("[{0}] = ISNULL([{0}], (SELECT [{0}] FROM WH_ITEMS_MAPPING WHERE GUID_RECORD = @RIGHT_GUID_RECORD))", r.GUID_RECORD.ToString()))));
                 
-            var Result = Context.Database.ExecuteSqlCommand(SQL);
+            Context.Database.ExecuteSqlCommand(SQL);
 
             // Перессчет накладных
             OutgoingInvoices_Repository outgoingInvoices = new OutgoingInvoices_Repository();
