@@ -44,24 +44,24 @@ namespace API.Models.Repository
         /// </summary>
         public void SetIncomingNumber(Guid Id, string IncomingNumber)
         {
-            IQueryable<WH_INVOICES> q = _entities.WH_INVOICES;
+            IQueryable<WH_INVOICES> invoices = _entities.WH_INVOICES;
             // Only the invoice whose mapped customer is the session company can be changed; any
             // other Id leaves nothing changed, and no error is raised.
-            if (this.session != null) { q = q.Where(r => r.CUSTOMER_MAPPED_GUID == session.COMPANY_GUID); }
-            var q1 = q.SingleOrDefault(r => r.GUID_RECORD == Id);
-            if (q1 != null)
+            if (this.session != null) { invoices = invoices.Where(r => r.CUSTOMER_MAPPED_GUID == session.COMPANY_GUID); }
+            var invoice = invoices.SingleOrDefault(r => r.GUID_RECORD == Id);
+            if (invoice != null)
             {
                 // The update stamps take the current time and user; the creation stamps stay.
-                q1.DATEUPDATE = DateTime.Now;
+                invoice.DATEUPDATE = DateTime.Now;
                 if (this.session != null)
                 {
-                    q1.USERUPDATE_GUID = session.USER_GUID;
+                    invoice.USERUPDATE_GUID = session.USER_GUID;
                 }
-                q1.CUSTOMER_DOC_ID = IncomingNumber;
+                invoice.CUSTOMER_DOC_ID = IncomingNumber;
                 // The row is marked Modified as a whole, so every column is written (the creation
                 // stamps with their loaded values), not only CUSTOMER_DOC_ID. This method saves
                 // right away, unlike the other repository methods.
-                _entities.Entry(q1).State = System.Data.Entity.EntityState.Modified;
+                _entities.Entry(invoice).State = System.Data.Entity.EntityState.Modified;
                 _entities.SaveChanges();
             }
         }
