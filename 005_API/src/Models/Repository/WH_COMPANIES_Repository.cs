@@ -34,19 +34,19 @@ namespace API.Models.Repository
 
         public override void Add(WH_COMPANIES entity)
         {
-            WH_COMPANIES v = Find(r => r.OWNER_GUID == this.session.COMPANY_GUID && r.EXT_KEY == entity.EXT_KEY).SingleOrDefault();
-            if (v != null)
+            WH_COMPANIES existing = Find(r => r.OWNER_GUID == this.session.COMPANY_GUID && r.EXT_KEY == entity.EXT_KEY).SingleOrDefault();
+            if (existing != null)
             {
-                v.COMPANY_NAME = entity.COMPANY_NAME;
-                v.EXT_KEY = entity.EXT_KEY;
-                v.NOTE = entity.NOTE;
-                v.DATEUPDATE = DateTime.Now;
+                existing.COMPANY_NAME = entity.COMPANY_NAME;
+                existing.EXT_KEY = entity.EXT_KEY;
+                existing.NOTE = entity.NOTE;
+                existing.DATEUPDATE = DateTime.Now;
                 if (session != null)
                 {
-                    v.USERUPDATE_GUID = this.session.USER_GUID;
+                    existing.USERUPDATE_GUID = this.session.USER_GUID;
                 }
 
-                Edit(v);
+                Edit(existing);
                 return;
             }
 

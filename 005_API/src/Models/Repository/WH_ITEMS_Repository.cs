@@ -28,18 +28,18 @@ namespace API.Models.Repository
 
         public override void Add(WH_ITEMS entity)
         {
-            WH_ITEMS v = Find(r => r.COMPANY_GUID == this.session.COMPANY_GUID && r.EXT_KEY == entity.EXT_KEY).SingleOrDefault();
-            if (v != null) 
+            WH_ITEMS existing = Find(r => r.COMPANY_GUID == this.session.COMPANY_GUID && r.EXT_KEY == entity.EXT_KEY).SingleOrDefault();
+            if (existing != null) 
             {
-                v.EXT_KEY = entity.EXT_KEY;
-                v.ITEM_NAME = entity.ITEM_NAME;
-                v.DATEUPDATE = DateTime.Now;
+                existing.EXT_KEY = entity.EXT_KEY;
+                existing.ITEM_NAME = entity.ITEM_NAME;
+                existing.DATEUPDATE = DateTime.Now;
                 if (session != null)
                 {
-                    v.USERUPDATE_GUID = this.session.USER_GUID;
+                    existing.USERUPDATE_GUID = this.session.USER_GUID;
                 }
 
-                Edit(v);
+                Edit(existing);
                 return;
             }
 
