@@ -25,8 +25,7 @@ namespace API.Models.Repository
 
             if (session != null)
             {
-                var c=query.ToList();
-                query = c.Where(r => r.OWNER_GUID == session.COMPANY_GUID).AsQueryable();
+                query = query.ToList().Where(r => r.OWNER_GUID == session.COMPANY_GUID).AsQueryable();
             }
 
             return query;
