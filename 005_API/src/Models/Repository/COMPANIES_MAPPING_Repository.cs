@@ -18,13 +18,13 @@ namespace API.Models.Repository
         public COMPANY_MAP GetMapping(Guid SUPPLIER_GUID)
         {
             // Both repositories get the caller's session before querying.
-            var companies_repo = new Suppliers_Repository();
+            var suppliers_repo = new Suppliers_Repository();
             var distributors_repo = new Companies_Repository();
-            companies_repo.SetSession(session);
+            suppliers_repo.SetSession(session);
             distributors_repo.SetSession(session);
 
             // найдем текущую компанию
-            var left_company = companies_repo.Find(r => r.GUID_RECORD == SUPPLIER_GUID).SingleOrDefault();
+            var left_company = suppliers_repo.Find(r => r.GUID_RECORD == SUPPLIER_GUID).SingleOrDefault();
             if (left_company == null) return new COMPANY_MAP();
 
             // от компаний считаем мапящиеся
