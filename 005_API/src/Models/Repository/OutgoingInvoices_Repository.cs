@@ -206,7 +206,7 @@ namespace API.Models.Repository
                             var tax = taxes_repo.Find(i => i.TAX_NAME == tax_line.TAX.TAX_NAME).SingleOrDefault();
                             if (tax == null)
                             {
-                                tax = (new WH_TAXES() { GUID_RECORD = Guid.NewGuid(), TAX_NAME = tax_line.TAX.TAX_NAME });
+                                tax = new WH_TAXES() { GUID_RECORD = Guid.NewGuid(), TAX_NAME = tax_line.TAX.TAX_NAME };
                                 tax.DATECREATE = DateTime.Now;
                                 tax.DATEUPDATE = DateTime.Now;
                                 if (this.session != null)
@@ -240,7 +240,7 @@ namespace API.Models.Repository
                         var tax = taxes_repo.Find(i => i.TAX_NAME == "НДС").SingleOrDefault();
                         if (tax == null)
                         {
-                            tax = (new WH_TAXES() { GUID_RECORD = Guid.NewGuid(), TAX_NAME = "НДС" });
+                            tax = new WH_TAXES() { GUID_RECORD = Guid.NewGuid(), TAX_NAME = "НДС" };
                             tax.DATECREATE = DateTime.Now;
                             tax.DATEUPDATE = DateTime.Now;
                             if (this.session != null)
