@@ -49,18 +49,18 @@ namespace API
             var actionName = values["action"];
             var method = httpContext.Request.RequestType;
 
-            var c = Assembly.GetExecutingAssembly().GetTypes().Where(r => typeof(ApiController).IsAssignableFrom(r)).Where(r => r.Name.Equals(controllerName, StringComparison.InvariantCultureIgnoreCase));
+            var controllers = Assembly.GetExecutingAssembly().GetTypes().Where(r => typeof(ApiController).IsAssignableFrom(r)).Where(r => r.Name.Equals(controllerName, StringComparison.InvariantCultureIgnoreCase));
 
-            if (c.Any())
+            if (controllers.Any())
             {
 
                 if (actionName == null)
                 {
-                    return c.SingleOrDefault().GetMethods().Any(r => r.Name.Equals(method, StringComparison.InvariantCultureIgnoreCase));
+                    return controllers.SingleOrDefault().GetMethods().Any(r => r.Name.Equals(method, StringComparison.InvariantCultureIgnoreCase));
                 }
                 else
                 {
-                    return c.SingleOrDefault().GetMethods().Any(r => r.Name.Equals(actionName.ToString(), StringComparison.InvariantCultureIgnoreCase));
+                    return controllers.SingleOrDefault().GetMethods().Any(r => r.Name.Equals(actionName.ToString(), StringComparison.InvariantCultureIgnoreCase));
                 }
             }
             return false;
