@@ -354,12 +354,12 @@ namespace API.Core
             return result;
         }
 
-        private ДокументТоварНалог ConvertInvoiceLineTax(WH_INVOICE_LINES_TAXES document)
+        private ДокументТоварНалог ConvertInvoiceLineTax(WH_INVOICE_LINES_TAXES tax)
         {
             return new ДокументТоварНалог
             {
-                Сумма = document.AMOUNT,
-                Наименование = document.TAX.TAX_NAME,
+                Сумма = tax.AMOUNT,
+                Наименование = tax.TAX.TAX_NAME,
                 УчтеноВСумме = true
             };
         }
@@ -367,12 +367,12 @@ namespace API.Core
         /// <summary>
         /// The tax name is copied unchanged, so a rate entry pairs with its amount entry by name.
         /// </summary>
-        private ТоварСтавкаНалога ConvertInvoiceLineTaxRate(WH_INVOICE_LINES_TAXES document)
+        private ТоварСтавкаНалога ConvertInvoiceLineTaxRate(WH_INVOICE_LINES_TAXES tax)
         {
             return new ТоварСтавкаНалога
             {
-                Наименование = document.TAX.TAX_NAME,
-                Ставка = Math.Round(document.RATE * 100, 0).ToString() + "%"
+                Наименование = tax.TAX.TAX_NAME,
+                Ставка = Math.Round(tax.RATE * 100, 0).ToString() + "%"
             };
         }
     }
