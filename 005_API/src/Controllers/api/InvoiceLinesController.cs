@@ -6,13 +6,8 @@ using System.Web.Http;
 
 namespace API.Controllers.api
 {
-    public class IncomingInvoiceLinesController : CommonController<V_IncomingInvoiceLines>
+    public class InvoiceLinesController : CommonController<WH_INVOICE_LINES>
     {
-       
-    }
-
-    public class OutgoingInvoiceLinesController : CommonController<V_OutgoingInvoiceLines>
-    {
-
+                
     }
 }
