@@ -26,11 +26,11 @@ namespace API.Controllers
             
             var invoicesRepository = new IncomingInvoices_Repository();
             invoicesRepository.SetSession(session);
-            var incomingInvices = invoicesRepository.Find().ToList();
+            var incomingInvoices = invoicesRepository.Find().ToList();
             var userCompanyRepository = new SEC_USER_COMPANIES_Repository();
             var users = userCompanyRepository.Find(r => r.ALLOW_TO_GUID == session.COMPANY_GUID && r.IS_ALLOWED).Select(r=>r.USER);
 
-            incomingInvices.Where(r => r.LINES.Any(n=> !n.ITEM_GUID.HasValue)).ToList().ForEach(r =>
+            incomingInvoices.Where(r => r.LINES.Any(n=> !n.ITEM_GUID.HasValue)).ToList().ForEach(r =>
             {
                 var message = "<h3>Уважаемый пользователь</h3>";
                 message += "<br/>";

@@ -178,17 +178,17 @@ namespace API.Core
             result.ДатаФормирования = DateTime.Now;
 
             // Only invoices that have a warehouse and an item on every line are exported.
-            // ConvertInoviceToDocument and the line conversion dereference both without checks.
+            // ConvertInvoiceToDocument and the line conversion dereference both without checks.
             invoices = invoices.Where(r =>r.LINES.All(n=>n.ITEM!=null)).Where(r => r.LOCATION != null);
 
-            result.Items = invoices.Select(r => ConvertInoviceToDocument(r)).ToArray();
+            result.Items = invoices.Select(r => ConvertInvoiceToDocument(r)).ToArray();
 
             return result;
         }
 
-        private CommerceML.Version205.Документ ConvertInoviceToDocument(V_IncomingInvoices invoice)
+        private CommerceML.Version205.Документ ConvertInvoiceToDocument(V_IncomingInvoices invoice)
         {
-            var documnet = new CommerceML.Version205.Документ
+            var document = new CommerceML.Version205.Документ
             {
                 Ид = invoice.GUID_RECORD.ToString(),
                 Номер = invoice.DOC_NUMBER,
@@ -261,7 +261,7 @@ namespace API.Core
 
             // The exported document always lists exactly two parties: the seller first, then the
             // buyer.
-            documnet.Контрагенты = new ДокументКонтрагент[]
+            document.Контрагенты = new ДокументКонтрагент[]
             {
                 company,
                 customer
@@ -269,9 +269,9 @@ namespace API.Core
 
             // Lines are sorted by ORDER_NUM so their order in the export matches the numbering
             // assigned on import.
-            documnet.Товары = invoice.LINES.OrderBy(r=>r.ORDER_NUM).Select(r => ConvertInvoiceLine(r)).ToArray();
+            document.Товары = invoice.LINES.OrderBy(r=>r.ORDER_NUM).Select(r => ConvertInvoiceLine(r)).ToArray();
 
-            return documnet;
+            return document;
         }
 
         /// <summary>

@@ -34,12 +34,12 @@ namespace API.Controllers.api
         {
 
             var invoicesRepository = new IncomingInvoices_Repository();
-            var incomingInvices = invoicesRepository.Find(r =>
+            var incomingInvoices = invoicesRepository.Find(r =>
                 r.GUID_RECORD == GUID_RECORD &&
                 r.CUSTOMER_GUID != null).ToList();
             var userCompanyRepository = new SEC_USER_COMPANIES_Repository();
 
-            incomingInvices.Where(r => r.LINES.Any(n => !n.ITEM_GUID.HasValue)).ToList().ForEach(r =>
+            incomingInvoices.Where(r => r.LINES.Any(n => !n.ITEM_GUID.HasValue)).ToList().ForEach(r =>
             {
                 var users = userCompanyRepository.Find(n => n.ALLOW_TO_GUID == r.CUSTOMER_GUID && n.IS_ALLOWED).Select(n => n.USER);
                 var message = "<h3>Уважаемый пользователь</h3>";
